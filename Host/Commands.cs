@@ -1,0 +1,121 @@
+// Host's commands: what the player or the engine does, one call each. The tests use these too.
+using System;
+using System.Collections;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+namespace Host
+{
+    public static class Commands
+    {
+        public const float Step = 1f / 60f;
+
+        public static void Run(string line)
+        {
+            var w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            switch (w[0])
+            {
+                case "click": var p = w[1].Split('.'); Click(p[0], p[1]); break;
+                case "hold": Hold(w[1], true); break;
+                case "release": Hold(w[1], false); break;
+                case "mouse": Mouse(F(w[1]), F(w[2])); break;
+                case "touch": Touch(w[1], w[2]); break;
+                case "hit": Hit(w[1], w[2]); break;
+                case "wait": Wait(F(w[1])); break;
+                case "show": Console.WriteLine(Show(w[1])); break;
+                default: Console.WriteLine("unknown command: " + w[0]); break;
+            }
+        }
+
+        static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+
+        /// <summary>The scene's script of that class, the active one first.</summary>
+        public static MonoBehaviour Script(string type)
+            => Engine.Scene().SelectMany(g => g.GetComponents<MonoBehaviour>()).Where(m => m.GetType().Name == type)
+                .OrderBy(m => m.isActiveAndEnabled ? 0 : 1).FirstOrDefault();
+
+        /// <summary>The active scene object of that name, or else of that tag.</summary>
+        public static GameObject Find(string nameOrTag)
+            => Engine.Scene().Where(g => g.activeInHierarchy).FirstOrDefault(g => g.name == nameOrTag)
+               ?? GameObject.FindGameObjectWithTag(nameOrTag);
+
+        /// <summary>A UI button: calls a public handler during a frame.</summary>
+        public static void Click(string script, string method)
+        {
+            Engine.RunStarts();
+            var target = Script(script) ?? throw new ArgumentException("no " + script + " in the scene");
+            var result = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public, Type.EmptyTypes)
+                ?.Invoke(target, null) ?? null;
+            if (result is IEnumerator routine) target.StartCoroutine(routine);
+            Engine.Frame(Step);
+        }
+
+        public static void Hold(string key, bool down) { Input.SetKey(key, down); Engine.Frame(Step); }
+
+        public static void Mouse(float x, float y) => Input.SetMouse(x, y);
+
+        /// <summary>Each object gets OnTriggerEnter with the other's collider.</summary>
+        public static void Touch(string a, string b)
+        {
+            GameObject ga = Find(a), gb = Find(b);
+            Engine.RunStarts();
+            ga.SendMessage("OnTriggerEnter", gb.GetComponent<Collider>());
+            gb.SendMessage("OnTriggerEnter", ga.GetComponent<Collider>());
+            Engine.Frame(Step);
+        }
+
+        /// <summary>Each object gets OnCollisionEnter with the other.</summary>
+        public static void Hit(string a, string b)
+        {
+            GameObject ga = Find(a), gb = Find(b);
+            Engine.RunStarts();
+            ga.SendMessage("OnCollisionEnter", new Collision(gb));
+            gb.SendMessage("OnCollisionEnter", new Collision(ga));
+            Engine.Frame(Step);
+        }
+
+        public static void Wait(float seconds)
+        {
+            for (float t = 0; t < seconds - Step / 2 && !Engine.QuitRequested; t += Step) Engine.Frame(Step);
+        }
+
+        /// <summary>The public fields of a script, or of an object and its components.</summary>
+        public static string Show(string name)
+        {
+            Engine.RunStarts();
+            object target = Script(name);
+            if (target == null && Find(name) is GameObject go)
+                return go.name + " active=" + go.activeSelf + " position=" + go.transform.position + " tag=" + go.tag
+                    + string.Concat(go.GetComponents<Component>().Where(c => !(c is Transform)).Select(c => "\n  " + c.GetType().Name + Fields(c)));
+            if (target == null)
+            {
+                var type = typeof(Engine).Assembly.GetType("UnityEngine." + name) ?? throw new ArgumentException("nothing named " + name);
+                return name + string.Concat(type.GetProperties(BindingFlags.Static | BindingFlags.Public)
+                    .Select(p => "\n  " + p.Name + " = " + Value(p.GetValue(null))));
+            }
+            return name + Fields(target);
+        }
+
+        static string Fields(object o) => string.Concat(o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)
+            .Select(f => "\n  " + f.Name + " = " + Value(f.GetValue(o))))
+            + (o is MonoBehaviour ? "" : string.Concat(o.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)
+            .Select(p => "\n    " + p.Name + " = " + Value(p.GetValue(o)))));
+
+        static string Value(object v) => v switch
+        {
+            null => "null",
+            GameObject g when g == null => "(destroyed)",
+            GameObject g => g.name + (g.activeSelf ? " (active)" : " (inactive)"),
+            UnityEngine.UI.Text t when t != null => "\"" + t.text + "\"",
+            UnityEngine.UI.Slider s when s != null => s.value.ToString(CultureInfo.InvariantCulture),
+            AudioSource a when a != null => a.name + (a.isPlaying ? " (playing)" : ""),
+            UnityEngine.Object o when o == null => "(destroyed)",
+            UnityEngine.Object o => o.name + " (" + o.GetType().Name + ")",
+            IEnumerable e when !(v is string) => "[" + string.Join(", ", e.Cast<object>().Select(Value)) + "]",
+            float f => f.ToString(CultureInfo.InvariantCulture),
+            _ => v.ToString()
+        };
+    }
+}

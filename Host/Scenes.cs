@@ -1,0 +1,61 @@
+// The scenes: Unity's scene files are not in the repository, so each scene's objects are built here
+// in code, with blank objects where the art would be.
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        public static void Register()
+        {
+            Engine.Builders["TitleScreen"] = TitleScreen;
+        }
+
+        /// <summary>A new scene object, optionally under a parent, with these components.</summary>
+        public static GameObject Obj(string name, Transform parent = null, params Type[] components)
+        {
+            var go = new GameObject(name);
+            if (parent != null) go.transform.parent = parent;
+            foreach (var t in components) go.AddComponent(t);
+            return go;
+        }
+
+        public static T Add<T>(string name, Transform parent = null) where T : Component
+            => Obj(name, parent, typeof(T)).GetComponent<T>();
+
+        static void TitleScreen()
+        {
+            Add<TitleManager>("TitleManager");
+            Add<CursorChanger>("CursorChanger");
+            Fill();
+        }
+
+        /// <summary>
+        /// Fills each serialized field that the builder left null, as the scene file would: with the
+        /// scene's one instance of a game script, else with a new child object named after the field.
+        /// </summary>
+        public static void Fill()
+        {
+            var scripts = Engine.Scene().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList();
+            foreach (var script in scripts)
+                foreach (var f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(script) != null) continue;
+                    Type t = f.FieldType;
+                    if (t == typeof(GameObject))
+                        f.SetValue(script, Obj(f.Name, script.transform));
+                    else if (typeof(MonoBehaviour).IsAssignableFrom(t) && scripts.Count(s => t.IsInstanceOfType(s)) == 1)
+                        f.SetValue(script, scripts.Single(s => t.IsInstanceOfType(s)));
+                    else if (t == typeof(Transform))
+                        f.SetValue(script, Obj(f.Name, script.transform).transform);
+                    else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
+                        f.SetValue(script, Obj(f.Name, script.transform, t).GetComponent(t));
+                    else if (typeof(UnityEngine.Object).IsAssignableFrom(t) && !typeof(Component).IsAssignableFrom(t))
+                        f.SetValue(script, Activator.CreateInstance(t));
+                }
+        }
+    }
+}

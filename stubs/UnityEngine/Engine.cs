@@ -1,0 +1,181 @@
+// A stand-in for the Unity engine: the player loop. It keeps the objects, sends the messages, runs
+// coroutines, applies destroys and scene loads at the end of a frame. Host drives it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static class Engine
+    {
+        internal static readonly List<GameObject> objects = new List<GameObject>();
+        static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        static readonly List<(Object obj, double at)> destroyQueue = new List<(Object, double)>();
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        static string pendingScene;
+        static double clock;
+        static int frame;
+
+        /// <summary>One builder a scene name: it creates that scene's objects.</summary>
+        public static readonly Dictionary<string, Action> Builders = new Dictionary<string, Action>();
+        public static string SceneName { get; private set; }
+        public static bool QuitRequested { get; internal set; }
+        public static Action<string> Log = Console.WriteLine;
+
+        /// <summary>A prefab: an object kept out of the scene until a clone of it is instantiated.</summary>
+        public static GameObject Prefab(string name) => new GameObject(name) { prefab = true };
+
+        /// <summary>Fresh engine state: no objects, time at its defaults, no keys held, prefs in memory.</summary>
+        public static void Reset()
+        {
+            foreach (var go in objects) go.destroyed = true;
+            objects.Clear(); coroutines.Clear(); destroyQueue.Clear();
+            pendingScene = null; QuitRequested = false;
+            Time.timeScale = 1f; clock = 0;
+            Input.Reset();
+            PlayerPrefs.UseMemory();
+        }
+
+        public static void LoadScene(string name)
+        {
+            foreach (var go in objects) go.destroyed = true;
+            objects.Clear(); coroutines.Clear(); destroyQueue.Clear();
+            SceneName = name;
+            Log("Loaded scene " + name);
+            if (Builders.TryGetValue(name, out var build)) build();
+            foreach (var root in SceneObjects().Where(g => g.transform.parent == null).ToList()) Awaken(root);
+        }
+
+        internal static void RequestLoad(string name) => pendingScene = name;
+
+        internal static IEnumerable<GameObject> SceneObjects() => objects.Where(g => g.InScene);
+        /// <summary>Every object in the running scene, active or not; prefabs left out.</summary>
+        public static IEnumerable<GameObject> Scene() => SceneObjects().ToList();
+
+        static IEnumerable<MonoBehaviour> Live() => SceneObjects().Where(g => g.activeInHierarchy)
+            .SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => m.enabled && !m.destroyed);
+
+        /// <summary>Runs one frame of dt seconds (before timeScale).</summary>
+        public static void Frame(float dt)
+        {
+            Time.deltaTime = Math.Min(dt, Time.maximumDeltaTime) * Time.timeScale;
+            clock += Time.deltaTime;
+            frame++;
+            RunStarts();
+            foreach (var mb in Live().ToList()) if (mb.isActiveAndEnabled && !mb.destroyed) Call(mb, "Update", null);
+            foreach (var c in coroutines.ToList())
+                if (!c.done && c.wakeFrame <= frame && c.wakeAt <= clock) Step(c);
+            coroutines.RemoveAll(c => c.done);
+            foreach (var mb in Live().ToList()) if (mb.isActiveAndEnabled && !mb.destroyed) Call(mb, "LateUpdate", null);
+            foreach (var comp in SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToList())
+                if (!comp.destroyed) comp.Tick(Time.deltaTime);
+            foreach (var d in destroyQueue.Where(d => d.at <= clock).ToList())
+            {
+                destroyQueue.Remove(d);
+                DestroyNow(d.obj);
+            }
+            objects.RemoveAll(g => g.destroyed);
+            if (pendingScene != null) { var s = pendingScene; pendingScene = null; LoadScene(s); }
+        }
+
+        /// <summary>Runs Start on each live behaviour that has not had it, as a frame does first.</summary>
+        public static void RunStarts()
+        {
+            foreach (var mb in Live().ToList())
+                if (!mb.started && mb.isActiveAndEnabled && !mb.destroyed) { mb.started = true; Call(mb, "Start", null); }
+        }
+
+        internal static void Destroy(Object obj, float t)
+        {
+            if (obj == null) return;
+            destroyQueue.Add((obj, clock + t - 1e-4));
+        }
+
+        static void DestroyNow(Object obj)
+        {
+            if (obj == null) return;
+            if (obj is GameObject go)
+            {
+                StopCoroutinesUnder(go);
+                go.transform.parent?.children.Remove(go.transform);
+                MarkDestroyed(go);
+            }
+            else if (obj is Component c)
+            {
+                c.destroyed = true;
+                c.gameObject.components.Remove(c);
+            }
+        }
+
+        static void MarkDestroyed(GameObject go)
+        {
+            go.destroyed = true;
+            foreach (var c in go.components) c.destroyed = true;
+            foreach (var child in go.transform.children) MarkDestroyed(child.gameObject);
+        }
+
+        /// <summary>Runs Awake on every behaviour under go that is active and has not had it yet.</summary>
+        internal static void Awaken(GameObject go)
+        {
+            if (!go.activeInHierarchy || !go.InScene) return;
+            foreach (var mb in go.components.OfType<MonoBehaviour>().ToList()) Awake(mb);
+            foreach (var child in go.transform.children.ToList()) Awaken(child.gameObject);
+        }
+
+        internal static void Awake(MonoBehaviour mb)
+        {
+            if (mb.awoken) return;
+            mb.awoken = true;
+            Call(mb, "Awake", null);
+        }
+
+        /// <summary>Calls a message by name, public or not; an IEnumerator it returns runs as a coroutine.</summary>
+        internal static void Call(MonoBehaviour mb, string name, object arg)
+        {
+            var key = (mb.GetType(), name);
+            if (!methods.TryGetValue(key, out var m))
+            {
+                for (Type t = mb.GetType(); m == null && t != null; t = t.BaseType)
+                    m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                        .FirstOrDefault(x => x.Name == name && x.GetParameters().Length <= 1);
+                methods[key] = m;
+            }
+            if (m == null) return;
+            object result;
+            try { result = m.Invoke(mb, m.GetParameters().Length == 0 ? null : new[] { arg }); }
+            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+            if (result is IEnumerator routine) StartCoroutine(mb, routine);
+        }
+
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+        {
+            var c = new Coroutine { owner = owner, routine = routine };
+            coroutines.Add(c);
+            Step(c);
+            return c;
+        }
+
+        static void Step(Coroutine c)
+        {
+            if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy || !c.routine.MoveNext()) { c.done = true; return; }
+            c.wakeFrame = frame + 1;
+            c.wakeAt = clock + (c.routine.Current is WaitForSeconds w ? w.seconds - 1e-4 : 0);
+        }
+
+        internal static void StopCoroutines(Predicate<Coroutine> which)
+        {
+            foreach (var c in coroutines) if (which(c)) c.done = true;
+        }
+
+        internal static void StopCoroutinesUnder(GameObject go)
+            => StopCoroutines(c => c.owner.gameObject == go || IsUnder(c.owner.transform, go.transform));
+
+        static bool IsUnder(Transform t, Transform root)
+        {
+            for (; t != null; t = t.parent) if (t == root) return true;
+            return false;
+        }
+    }
+}
