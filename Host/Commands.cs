@@ -108,7 +108,7 @@ namespace Host
             null => "null",
             GameObject g when g == null => "(destroyed)",
             GameObject g => g.name + (g.activeSelf ? " (active)" : " (inactive)"),
-            UnityEngine.UI.Text t when t != null => "\"" + t.text + "\"",
+            UnityEngine.UI.Text t when t != null => "\"" + t.text.Replace("\n", "\\n") + "\"",
             UnityEngine.UI.Slider s when s != null => s.value.ToString(CultureInfo.InvariantCulture),
             AudioSource a when a != null => a.name + (a.isPlaying ? " (playing)" : ""),
             UnityEngine.Object o when o == null => "(destroyed)",

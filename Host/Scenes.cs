@@ -12,6 +12,7 @@ namespace Host
         public static void Register()
         {
             Engine.Builders["TitleScreen"] = TitleScreen;
+            Engine.Builders["Mid-Level"] = MidLevel;
         }
 
         /// <summary>A new scene object, optionally under a parent, with these components.</summary>

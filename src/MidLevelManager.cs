@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using System.Runtime.CompilerServices;
-using UnityEngine.Windows;
 
 public class MidLevelManager : MonoBehaviour
 {

@@ -69,8 +69,12 @@ namespace UnityEngine
         public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
 
+    public enum CursorLockMode { None, Locked }
+
     public static class Cursor
     {
+        public static CursorLockMode lockState { get; set; }
+        public static bool visible { get; set; } = true;
         public static Texture2D texture { get; private set; }
         public static Vector2 hotspot { get; private set; }
         public static void SetCursor(Texture2D tex, Vector2 hot, CursorMode mode) { texture = tex; hotspot = hot; }
