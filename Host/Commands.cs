@@ -87,7 +87,7 @@ namespace Host
             Engine.RunStarts();
             object target = Script(name);
             if (target == null && Find(name) is GameObject go)
-                return go.name + " active=" + go.activeSelf + " position=" + go.transform.position + " tag=" + go.tag
+                return go.name + " active=" + go.activeSelf + " position=" + go.transform.position + " forward=" + go.transform.forward + " tag=" + go.tag
                     + string.Concat(go.GetComponents<Component>().Where(c => !(c is Transform)).Select(c => "\n  " + c.GetType().Name + Fields(c)));
             if (target == null)
             {

@@ -13,6 +13,7 @@ namespace Host
         {
             Engine.Builders["TitleScreen"] = TitleScreen;
             Engine.Builders["Mid-Level"] = MidLevel;
+            Engine.Builders["Level"] = Level;
         }
 
         /// <summary>A new scene object, optionally under a parent, with these components.</summary>

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Audio;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
@@ -425,8 +424,9 @@ public class PowerUpManager : MonoBehaviour
     public void Menu()
     {
 
-        // Adds this run's currency to the saved pool before loading the hub scene.
-        PlayerPrefs.SetInt("ExtraCash", PlayerPrefs.GetInt("ExtraCash") + Currency);
+        // Currency already holds the saved pool loaded in Start plus this run's earnings, so it
+        // is stored as it is before loading the hub scene.
+        PlayerPrefs.SetInt("ExtraCash", Currency);
         // timeScale persists across scene loads, so it is reset before leaving.
         Time.timeScale = 1;
         Cursor.lockState = CursorLockMode.None;

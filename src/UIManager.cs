@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityStandardAssets.Characters.FirstPerson;
 
 /// <summary>
 /// Drives the fake loading bar at level start, then fades the cover panel and lowers the elevator
@@ -55,8 +54,8 @@ public class UIManager : MonoBehaviour
         {
             Loaded = true;
 
-            // Shifting the loading UI up by 10 each frame moves it off screen; DeleteObjects,
-            // which would hide it, is never started here.
+            // Shifting the loading UI up by 10 each frame moves it off screen until DeleteObjects,
+            // started once below, hides it.
             Loading.transform.position += new Vector3(0, 10, 0);
             LoadBar.transform.position += new Vector3(0, 10, 0);
             Border.transform.position += new Vector3(0, 10, 0);
@@ -66,6 +65,7 @@ public class UIManager : MonoBehaviour
             {
                 PlayerStarted = true;
                 StartPlayer = true;
+                StartCoroutine(DeleteObjects());
             }
             
 
@@ -73,8 +73,8 @@ public class UIManager : MonoBehaviour
             
             if(StopFade == false)
             {
-                // StopFade is never set in what runs here, so CrossFadeAlpha is requested again
-                // each frame toward alpha 0 over 2 s.
+                // CrossFadeAlpha is requested again each frame toward alpha 0 over 2 s, until
+                // DeleteObjects sets StopFade.
                 FadeOut();
             }
 

@@ -60,7 +60,9 @@ namespace UnityEngine
         /// <summary>Runs one frame of dt seconds (before timeScale).</summary>
         public static void Frame(float dt)
         {
-            Time.deltaTime = Math.Min(dt, Time.maximumDeltaTime) * Time.timeScale;
+            Time.unscaledDeltaTime = Math.Min(dt, Time.maximumDeltaTime);
+            Time.deltaTime = Time.unscaledDeltaTime * Time.timeScale;
+            Time.frameCount++;
             clock += Time.deltaTime;
             frame++;
             RunStarts();

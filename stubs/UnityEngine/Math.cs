@@ -65,6 +65,11 @@ namespace UnityEngine
             return v + q.w * t + Vector3.Cross(u, t);
         }
 
+        public static bool operator ==(Quaternion a, Quaternion b) => Math.Abs(Dot(a, b)) > 1f - 1e-6f;
+        public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
+        public override bool Equals(object o) => o is Quaternion q && this == q;
+        public override int GetHashCode() => (x, y, z, w).GetHashCode();
+
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 
         static Quaternion Axis(Vector3 axis, float degrees)
@@ -111,6 +116,15 @@ namespace UnityEngine
         public static float Clamp01(float v) => Clamp(v, 0f, 1f);
         public static float Sqrt(float v) => (float)Math.Sqrt(v);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
+        /// <summary>Smooth noise in 0..1, continuous in both inputs.</summary>
+        public static float PerlinNoise(float x, float y)
+        {
+            static float Hash(int i, int j) { unchecked { int h = i * 374761393 + j * 668265263; h = (h ^ (h >> 13)) * 1274126177; return ((h ^ (h >> 16)) & 0xffff) / 65535f; } }
+            static float Fade(float t) => t * t * (3 - 2 * t);
+            int xi = (int)Math.Floor(x), yi = (int)Math.Floor(y);
+            float fx = Fade(x - xi), fy = Fade(y - yi);
+            return Lerp(Lerp(Hash(xi, yi), Hash(xi + 1, yi), fx), Lerp(Hash(xi, yi + 1), Hash(xi + 1, yi + 1), fx), fy);
+        }
     }
 
     public struct Color
@@ -119,6 +133,7 @@ namespace UnityEngine
         public Color(float r, float g, float b, float a = 1f) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public static Color white => new Color(1, 1, 1);
         public static Color red => new Color(1, 0, 0);
+        public static Color operator +(Color a, Color b) => new Color(a.r + b.r, a.g + b.g, a.b + b.b, a.a + b.a);
     }
 
     public static class Random

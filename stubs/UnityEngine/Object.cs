@@ -10,6 +10,7 @@ namespace UnityEngine
     public class Object
     {
         internal bool destroyed;
+        internal virtual bool Dead => destroyed;
         string objectName;
         public string name
         {
@@ -19,7 +20,7 @@ namespace UnityEngine
 
         public static bool operator ==(Object a, Object b)
         {
-            bool aNull = a is null || a.destroyed, bNull = b is null || b.destroyed;
+            bool aNull = a is null || a.Dead, bNull = b is null || b.Dead;
             if (aNull || bNull) return aNull && bNull;
             return ReferenceEquals(a, b);
         }

@@ -10,6 +10,8 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
+        public static float unscaledDeltaTime { get; internal set; }
+        public static int frameCount { get; internal set; }
         public static float timeScale { get; set; } = 1f;
         public static float maximumDeltaTime { get; set; } = 1f / 3f;
     }
@@ -90,8 +92,15 @@ namespace UnityEngine
         public static void Log(object message) => Engine.Log(message?.ToString());
     }
 
+    public static class AudioListener
+    {
+        public static float volume { get; set; } = 1f;
+    }
+
     public class AudioSource : Behaviour
     {
+        public float volume { get; set; } = 1f;
+        public bool loop { get; set; }
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;

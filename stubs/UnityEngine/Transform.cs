@@ -51,6 +51,12 @@ namespace UnityEngine
             set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
         }
 
+        public bool IsChildOf(Transform other)
+        {
+            for (var t = this; t != null; t = t.parentT) if (t == other) return true;
+            return false;
+        }
+
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 right => rotation * Vector3.right;
 

@@ -18,6 +18,29 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.UI
 {
+    public class Image : Behaviour
+    {
+        float fadeFrom, fadeTo, fadeTime, fadeElapsed;
+        bool fading, fadeUnscaled;
+        public Color color { get; set; } = Color.white;
+
+        /// <summary>Moves the colour's alpha toward alpha over duration seconds.</summary>
+        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
+        {
+            fadeFrom = color.a; fadeTo = alpha; fadeTime = duration; fadeElapsed = 0; fading = true; fadeUnscaled = ignoreTimeScale;
+        }
+
+        internal override void Tick(float dt)
+        {
+            if (!fading) return;
+            fadeElapsed += fadeUnscaled ? Time.unscaledDeltaTime : dt;
+            var c = color;
+            c.a = fadeTime <= 0 ? fadeTo : Mathf.Lerp(fadeFrom, fadeTo, fadeElapsed / fadeTime);
+            color = c;
+            fading = fadeElapsed < fadeTime;
+        }
+    }
+
     /// <summary>value is kept within minValue..maxValue.</summary>
     public class Slider : Behaviour
     {
@@ -26,4 +49,9 @@ namespace UnityEngine.UI
         public float maxValue { get; set; } = 1f;
         public float value { get => v; set => v = Mathf.Clamp(value, minValue, maxValue); }
     }
+}
+
+namespace UnityEngine
+{
+    public class Canvas : Behaviour { }
 }

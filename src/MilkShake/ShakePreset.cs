@@ -1,0 +1,26 @@
+using UnityEngine;
+
+namespace MilkShake
+{
+    /// <summary>
+    /// A shake saved as an asset, so that several scripts can share one set of values.
+    /// </summary>
+    public class ShakePreset : ScriptableObject, IShakeParameters
+    {
+        [SerializeField] private ShakeType shakeType;
+        [SerializeField] private float strength = 1f;
+        [SerializeField] private float roughness = 1f;
+        [SerializeField] private float fadeIn;
+        [SerializeField] private float fadeOut = 1f;
+        [SerializeField] private Vector3 positionInfluence = Vector3.one;
+        [SerializeField] private Vector3 rotationInfluence = Vector3.one;
+
+        public ShakeType ShakeType { get => shakeType; set => shakeType = value; }
+        public float Strength { get => strength; set => strength = value; }
+        public float Roughness { get => roughness; set => roughness = value; }
+        public float FadeIn { get => fadeIn; set => fadeIn = value; }
+        public float FadeOut { get => fadeOut; set => fadeOut = value; }
+        public Vector3 PositionInfluence { get => positionInfluence; set => positionInfluence = value; }
+        public Vector3 RotationInfluence { get => rotationInfluence; set => rotationInfluence = value; }
+    }
+}
