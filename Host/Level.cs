@@ -15,6 +15,7 @@ namespace Host
         {
             var ground = Obj("Ground", null, typeof(BoxCollider));
             ground.layer = GroundLayer;
+            ground.tag = "Ground";
             ground.transform.position = new Vector3(0, -0.5f, 0);
             ground.transform.localScale = new Vector3(1000, 1, 1000);
 
@@ -52,6 +53,7 @@ namespace Host
             powerUps.tag = "PowerUpsManager";
             powerUps.Panel = Obj("Panel", powerUps.transform, typeof(Image));
             powerUps.SensitivityValue = camera.GetComponent<MouseLook>();
+            Weapons(camera.transform, powerUps, ui);
             Fill();
             powerUps.Soundtrack1 = fpc.SoundTrack1;
             powerUps.Soundtrack2 = fpc.SoundTrack2;
@@ -60,6 +62,65 @@ namespace Host
             foreach (var s in new[] { powerUps.slider, powerUps.slider2, powerUps.slider3 }) Range(s.gameObject, 0, 10);
 
             Add<MiniMap>("MapCamera");
+        }
+
+        /// <summary>The drops that enemies leave: an ammo pickup and a cash bag.</summary>
+        static GameObject ammoPrefab, cashPrefab;
+
+        /// <summary>A prefab: kept out of the scene, with these components, its fields filled.</summary>
+        public static GameObject Prefab(string name, string tag, params System.Type[] components)
+        {
+            var go = Engine.Prefab(name);
+            go.tag = tag;
+            foreach (var t in components) go.AddComponent(t);
+            return go;
+        }
+
+        static GameObject Projectile<T>(string name, string tag, bool body) where T : MonoBehaviour
+        {
+            var p = body ? Prefab(name, tag, typeof(T), typeof(MeshRenderer), typeof(SphereCollider), typeof(Rigidbody))
+                         : Prefab(name, tag, typeof(T), typeof(MeshRenderer), typeof(SphereCollider));
+            p.transform.localScale = Vector3.one * 0.2f;
+            foreach (var f in new[] { "RB", "Mesh" })
+            {
+                var field = typeof(T).GetField(f);
+                field?.SetValue(p.GetComponent<T>(), p.GetComponent(field.FieldType));
+            }
+            Fill(p);
+            return p;
+        }
+
+        static void Weapons(Transform camera, PowerUpManager powerUps, UIManager ui)
+        {
+            var guns = Obj("GunsManager", camera);
+            guns.tag = "GunsManager";
+            guns.transform.localPosition = new Vector3(0.3f, -0.3f, 0.6f);
+            var spawner = guns.AddComponent<BulletSpawner>();
+            spawner.recoil = guns.AddComponent<GunRecoil>();
+            spawner.PowerUps = powerUps;
+            spawner.UIManager = ui;
+            spawner.Bullet = Projectile<Bullet>("Bullet", "Bullet", true);
+            spawner.MissleBullet = Projectile<Bullet>("MissleBullet", "Rocket", true);
+            spawner.MiniGunBullet = Projectile<MiniGunBullet>("MiniGunBullet", "MiniGunBullet", true);
+            spawner.FlameThrowerBullet = Projectile<FlameThrowerBullet>("FlameThrowerBullet", "FlameThrowerBullet", false);
+            spawner.ElectricityBullet = Projectile<ElectricityGunBullet>("ElectricityBullet", "ElectricityGunBullet", false);
+            spawner.DoubleBarrelBullet = Projectile<DoubleBarrelBullet>("DoubleBarrelBullet", "DoubleBarrelBullet", true);
+            string[] points = { "BulletSpawn", "BulletSpawn1", "BulletSpawn2", "RocketSpawn", "RocketSpawn1", "RocketSpawn2", "FlameTarget", "ElectricityTarget",
+                "DoubleBarrelTarget1", "DoubleBarrelTarget2", "MiniGunTarget1", "MiniGunTarget2", "MiniGunTarget3" };
+            for (int i = 0; i < points.Length; i++)
+            {
+                var point = Obj(points[i], guns.transform).transform;
+                point.localPosition = new Vector3((i % 3 - 1) * 0.1f, 0, 0.5f);
+                typeof(BulletSpawner).GetField(points[i]).SetValue(spawner, point);
+            }
+
+            ammoPrefab = Prefab("AmmoPickUp", "ChainGunBullet", typeof(AmmoPickUps), typeof(MeshRenderer), typeof(BoxCollider));
+            ammoPrefab.GetComponent<BoxCollider>().isTrigger = true;
+            cashPrefab = Prefab("Money", "Untagged", typeof(Money), typeof(MeshRenderer), typeof(BoxCollider));
+            cashPrefab.GetComponent<BoxCollider>().isTrigger = true;
+            Fill(cashPrefab);
+            Object.Instantiate(ammoPrefab, new Vector3(5, 0.5f, 5), Quaternion.identity).name = "AmmoPickUp";
+            Object.Instantiate(cashPrefab, new Vector3(-5, 0.5f, 5), Quaternion.identity).name = "Money";
         }
     }
 }

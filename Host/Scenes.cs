@@ -1,6 +1,7 @@
 // The scenes: Unity's scene files are not in the repository, so each scene's objects are built here
 // in code, with blank objects where the art would be.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -25,6 +26,9 @@ namespace Host
             return go;
         }
 
+        static IEnumerable<GameObject> Tree(GameObject root)
+            => new[] { root }.Concat(Enumerable.Range(0, root.transform.childCount).SelectMany(i => Tree(root.transform.GetChild(i).gameObject)));
+
         public static T Add<T>(string name, Transform parent = null) where T : Component
             => Obj(name, parent, typeof(T)).GetComponent<T>();
 
@@ -36,12 +40,13 @@ namespace Host
         }
 
         /// <summary>
-        /// Fills each serialized field that the builder left null, as the scene file would: with the
-        /// scene's one instance of a game script, else with a new child object named after the field.
+        /// Fills each serialized field that the builder left null, as the scene file (or the
+        /// prefab, given its root) would: with the one instance of a game script there, else with a
+        /// new child object named after the field.
         /// </summary>
-        public static void Fill()
+        public static void Fill(GameObject prefab = null)
         {
-            var scripts = Engine.Scene().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList();
+            var scripts = (prefab == null ? Engine.Scene() : Tree(prefab)).SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList();
             foreach (var script in scripts)
                 foreach (var f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 {

@@ -17,6 +17,8 @@ namespace UnityEngine
         static string pendingScene;
         static double clock;
         static int frame;
+        /// <summary>While a scene is built, Awake waits until all its objects are set up, as in a scene load.</summary>
+        static bool building;
 
         /// <summary>One builder a scene name: it creates that scene's objects.</summary>
         public static readonly Dictionary<string, Action> Builders = new Dictionary<string, Action>();
@@ -32,7 +34,7 @@ namespace UnityEngine
         {
             foreach (var go in objects) go.destroyed = true;
             objects.Clear(); coroutines.Clear(); destroyQueue.Clear();
-            pendingScene = null; QuitRequested = false;
+            pendingScene = null; QuitRequested = false; Errors.Clear();
             Time.timeScale = 1f; clock = 0;
             Input.Reset();
             PlayerPrefs.UseMemory();
@@ -44,7 +46,9 @@ namespace UnityEngine
             objects.Clear(); coroutines.Clear(); destroyQueue.Clear();
             SceneName = name;
             Log("Loaded scene " + name);
-            if (Builders.TryGetValue(name, out var build)) build();
+            building = true;
+            try { if (Builders.TryGetValue(name, out var build)) build(); }
+            finally { building = false; }
             foreach (var root in SceneObjects().Where(g => g.transform.parent == null).ToList()) Awaken(root);
         }
 
@@ -121,14 +125,14 @@ namespace UnityEngine
         /// <summary>Runs Awake on every behaviour under go that is active and has not had it yet.</summary>
         internal static void Awaken(GameObject go)
         {
-            if (!go.activeInHierarchy || !go.InScene) return;
+            if (building || !go.activeInHierarchy || !go.InScene) return;
             foreach (var mb in go.components.OfType<MonoBehaviour>().ToList()) Awake(mb);
             foreach (var child in go.transform.children.ToList()) Awaken(child.gameObject);
         }
 
         internal static void Awake(MonoBehaviour mb)
         {
-            if (mb.awoken) return;
+            if (building || mb.awoken) return;
             mb.awoken = true;
             Call(mb, "Awake", null);
         }
@@ -147,7 +151,7 @@ namespace UnityEngine
             if (m == null) return;
             object result;
             try { result = m.Invoke(mb, m.GetParameters().Length == 0 ? null : new[] { arg }); }
-            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+            catch (TargetInvocationException e) { LogException(e.InnerException); return; }
             if (result is IEnumerator routine) StartCoroutine(mb, routine);
         }
 
@@ -159,9 +163,22 @@ namespace UnityEngine
             return c;
         }
 
+        /// <summary>As in Unity, a script's exception is logged and the frame goes on.</summary>
+        static void LogException(Exception e)
+        {
+            Log(e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
+            Errors.Add(e);
+        }
+
+        /// <summary>The exceptions that scripts threw since the last Reset.</summary>
+        public static readonly List<Exception> Errors = new List<Exception>();
+
         static void Step(Coroutine c)
         {
-            if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy || !c.routine.MoveNext()) { c.done = true; return; }
+            bool more;
+            try { more = !c.owner.Dead && c.owner.gameObject.activeInHierarchy && c.routine.MoveNext(); }
+            catch (Exception e) { LogException(e); more = false; }
+            if (!more) { c.done = true; return; }
             c.wakeFrame = frame + 1;
             c.wakeAt = clock + (c.routine.Current is WaitForSeconds w ? w.seconds - 1e-4 : 0);
         }

@@ -124,4 +124,5 @@ namespace UnityEngine
     public class Texture2D : Object { }
     public enum CursorMode { Auto }
     public class SerializeField : Attribute { }
+    public class HideInInspector : Attribute { }
 }

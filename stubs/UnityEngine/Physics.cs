@@ -14,6 +14,7 @@ namespace UnityEngine
     }
     public class BoxCollider : Collider { }
     public class CapsuleCollider : Collider { }
+    public class SphereCollider : Collider { }
 
     /// <summary>Moves its object, but not down through the top of a solid collider under it.</summary>
     public class CharacterController : Collider

@@ -51,6 +51,9 @@ namespace UnityEngine
             set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
         }
 
+        public int childCount => children.Count;
+        public Transform GetChild(int index) => children[index];
+
         public bool IsChildOf(Transform other)
         {
             for (var t = this; t != null; t = t.parentT) if (t == other) return true;
