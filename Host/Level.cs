@@ -119,6 +119,7 @@ namespace Host
             cashPrefab = Prefab("Money", "Untagged", typeof(Money), typeof(MeshRenderer), typeof(BoxCollider));
             cashPrefab.GetComponent<BoxCollider>().isTrigger = true;
             Fill(cashPrefab);
+            EnemyPrefabs();
             Object.Instantiate(ammoPrefab, new Vector3(5, 0.5f, 5), Quaternion.identity).name = "AmmoPickUp";
             Object.Instantiate(cashPrefab, new Vector3(-5, 0.5f, 5), Quaternion.identity).name = "Money";
         }

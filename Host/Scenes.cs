@@ -56,6 +56,8 @@ namespace Host
                         f.SetValue(script, Obj(f.Name, script.transform));
                     else if (typeof(MonoBehaviour).IsAssignableFrom(t) && scripts.Count(s => t.IsInstanceOfType(s)) == 1)
                         f.SetValue(script, scripts.Single(s => t.IsInstanceOfType(s)));
+                    else if (typeof(MonoBehaviour).IsAssignableFrom(t) && prefab != null)
+                        continue; // a prefab holds no reference to a scene's script
                     else if (t == typeof(Transform))
                         f.SetValue(script, Obj(f.Name, script.transform).transform);
                     else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)

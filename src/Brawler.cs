@@ -135,6 +135,13 @@ public class Brawler : MonoBehaviour
     {
         if (StartBrawler)
         {
+            // AudioCheck is cleared on the first frame HP reaches zero. Defeated then becomes true
+            // from the next frame and stops the chase, the charge, the swipe and the slam.
+            if (!AudioCheck)
+            {
+                defeated = true;
+            }
+
             //charge attack is started
             if (!ChargeDes && !defeated)
             {

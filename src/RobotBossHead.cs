@@ -265,6 +265,38 @@ public class RobotBossHead : MonoBehaviour
                     StartCoroutine(ExplosionsCooldown());
                 }
             }
+
+            // Burning ends eight seconds after it began and ticks at most once every 0.5 seconds.
+            if (Burn == true)
+            {
+                BurnEffect.Play();
+                StartCoroutine(BurnStop());
+                if (BurnDoDamage == true)
+                {
+                    BurnDoDamage = false;
+                    StartCoroutine(BurnDelay());
+                }
+            }
+            else
+            {
+                BurnEffect.Stop();
+            }
+
+            // Shock ends ten seconds after it began and ticks at most once every 0.5 seconds.
+            if (Electrify == true)
+            {
+                ElectricEffect.Play();
+                StartCoroutine(ElectrifyStop());
+                if (ElectricityDoDamage == true)
+                {
+                    ElectricityDoDamage = false;
+                    StartCoroutine(ElectrifyDelay());
+                }
+            }
+            else
+            {
+                ElectricEffect.Stop();
+            }
         }
 
         // Destroyed is never set true in this class, so this block only runs if something else
@@ -552,8 +584,6 @@ public class RobotBossHead : MonoBehaviour
 
                     HP = HP - GunsManager.Damage21;
 
-                    // Burn and Electrify are set here, but no shown code reads them or starts
-                    // BurnDelay or ElectrifyDelay, so no damage over time is applied.
                     if (Burn == false)
                     {
                         Burn = true;
@@ -671,38 +701,6 @@ public class RobotBossHead : MonoBehaviour
                     slider.value = slider.value - GunsManager.Damage44;
 
                     HP = HP - GunsManager.Damage44;
-                }
-
-                Hurt.Play();
-            }
-
-            // Rocket appears twice in this method, so a rocket trigger hit applies its damage
-            // twice.
-            if (other.tag == "Rocket")
-            {
-                if (Manager.RocketDamageIncrease == 0)
-                {
-                    slider.value = slider.value - GunsManager.Damage11;
-
-                    HP = HP - GunsManager.Damage11;
-                }
-                else if (Manager.RocketDamageIncrease == 1)
-                {
-                    slider.value = slider.value - GunsManager.Damage12;
-
-                    HP = HP - GunsManager.Damage12;
-                }
-                else if (Manager.RocketDamageIncrease == 2)
-                {
-                    slider.value = slider.value - GunsManager.Damage13;
-
-                    HP = HP - GunsManager.Damage13;
-                }
-                else if (Manager.RocketDamageIncrease >= 3)
-                {
-                    slider.value = slider.value - GunsManager.Damage14;
-
-                    HP = HP - GunsManager.Damage14;
                 }
 
                 Hurt.Play();
@@ -830,8 +828,8 @@ public class RobotBossHead : MonoBehaviour
             HP = HP - 22.0f;
         }
 
-        // This sets BurnDoDamage, not ElectricityDoDamage.
-        BurnDoDamage = true;
+        // Re-arms the next electric tick.
+        ElectricityDoDamage = true;
     }
 
     IEnumerator ElectrifyStop()

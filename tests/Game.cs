@@ -1,3 +1,4 @@
+using System.Linq;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -15,6 +16,34 @@ public abstract class Game
         Engine.LoadScene(scene);
         Engine.Frame(Commands.Step);
     }
+
+    /// <summary>The level with its player released (as holding l does), these settings saved first.</summary>
+    protected static void Level(params (string key, int value)[] prefs)
+    {
+        Load("TitleScreen");
+        foreach (var (k, v) in prefs) PlayerPrefs.SetInt(k, v);
+        Engine.LoadScene("Level");
+        Commands.Hold("l", true);
+        Commands.Hold("l", false);
+    }
+
+    /// <summary>Spawns an enemy prefab and wakes it as StageManager does.</summary>
+    protected static GameObject Wake(string prefab, Vector3 at)
+    {
+        var enemy = Object.Instantiate(Scenes.Enemies[prefab], at, Quaternion.identity);
+        Engine.Frame(Commands.Step);
+        enemy.GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = true;
+        enemy.GetComponent<Animator>().SetBool("Start", true);
+        foreach (var script in enemy.GetComponents<MonoBehaviour>())
+        {
+            script.enabled = true;
+            script.GetType().GetMethod("ForStageManager").Invoke(script, null);
+        }
+        return enemy;
+    }
+
+    /// <summary>The scene's live scripts of this class.</summary>
+    protected static T[] All<T>() => Engine.Scene().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
 
     protected static T Get<T>() where T : MonoBehaviour => (T)Commands.Script(typeof(T).Name);
     protected static void Click<T>(string method) => Commands.Click(typeof(T).Name, method);

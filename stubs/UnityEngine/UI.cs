@@ -18,6 +18,8 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.UI
 {
+    public class RawImage : Behaviour { }
+
     public class Image : Behaviour
     {
         float fadeFrom, fadeTo, fadeTime, fadeElapsed;
@@ -46,7 +48,8 @@ namespace UnityEngine.UI
     {
         float v;
         public float minValue { get; set; }
-        public float maxValue { get; set; } = 1f;
+        float max = 1f;
+        public float maxValue { get => max; set { max = value; v = Mathf.Clamp(v, minValue, max); } }
         public float value { get => v; set => v = Mathf.Clamp(value, minValue, maxValue); }
     }
 }
