@@ -1,6 +1,7 @@
 // Host's commands: what the player or the engine does, one call each. The tests use these too.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -56,24 +57,55 @@ namespace Host
 
         public static void Mouse(float x, float y) => Input.SetMouse(x, y);
 
-        /// <summary>Each object gets OnTriggerEnter with the other's collider.</summary>
+        /// <summary>
+        /// The objects named or tagged a and b that meet: every pair whose boxes (world scale
+        /// around the position) overlap, or else the one nearest pair.
+        /// </summary>
+        public static List<(GameObject, GameObject)> Meeting(string a, string b)
+        {
+            var xs = Matches(a); var ys = Matches(b);
+            var pairs = xs.SelectMany(x => ys.Where(y => y != x).Select(y => (x, y))).ToList();
+            if (pairs.Count == 0) throw new ArgumentException("nothing named " + (xs.Count == 0 ? a : b));
+            var overlapping = pairs.Where(p => Overlap(p.x, p.y)).ToList();
+            return overlapping.Count > 0 ? overlapping
+                : new List<(GameObject, GameObject)> { pairs.OrderBy(p => Vector3.Distance(p.x.transform.position, p.y.transform.position)).First() };
+        }
+
+        static List<GameObject> Matches(string n) => Engine.Scene()
+            .Where(g => g.activeInHierarchy && (g.name == n || g.name == n + "(Clone)" || g.tag == n)).ToList();
+
+        static bool Overlap(GameObject x, GameObject y)
+        {
+            Vector3 d = x.transform.position - y.transform.position, s = (x.transform.lossyScale + y.transform.lossyScale) / 2f;
+            return Math.Abs(d.x) <= Math.Abs(s.x) && Math.Abs(d.y) <= Math.Abs(s.y) && Math.Abs(d.z) <= Math.Abs(s.z);
+        }
+
+        /// <summary>Each pair that meets gets OnTriggerEnter with the other's collider, then a frame runs.</summary>
         public static void Touch(string a, string b)
         {
-            GameObject ga = Find(a), gb = Find(b);
             Engine.RunStarts();
-            ga.SendMessage("OnTriggerEnter", gb.GetComponent<Collider>());
-            gb.SendMessage("OnTriggerEnter", ga.GetComponent<Collider>());
+            foreach (var (x, y) in Meeting(a, b)) Touch(x, y);
             Engine.Frame(Step);
         }
 
-        /// <summary>Each object gets OnCollisionEnter with the other.</summary>
+        public static void Touch(GameObject a, GameObject b)
+        {
+            a.SendMessage("OnTriggerEnter", b.GetComponent<Collider>());
+            b.SendMessage("OnTriggerEnter", a.GetComponent<Collider>());
+        }
+
+        /// <summary>Each pair that meets gets OnCollisionEnter with the other, then a frame runs.</summary>
         public static void Hit(string a, string b)
         {
-            GameObject ga = Find(a), gb = Find(b);
             Engine.RunStarts();
-            ga.SendMessage("OnCollisionEnter", new Collision(gb));
-            gb.SendMessage("OnCollisionEnter", new Collision(ga));
+            foreach (var (x, y) in Meeting(a, b)) Hit(x, y);
             Engine.Frame(Step);
+        }
+
+        public static void Hit(GameObject a, GameObject b)
+        {
+            a.SendMessage("OnCollisionEnter", new Collision(b));
+            b.SendMessage("OnCollisionEnter", new Collision(a));
         }
 
         public static void Wait(float seconds)
@@ -113,7 +145,8 @@ namespace Host
             AudioSource a when a != null => a.name + (a.isPlaying ? " (playing)" : ""),
             UnityEngine.Object o when o == null => "(destroyed)",
             UnityEngine.Object o => o.name + " (" + o.GetType().Name + ")",
-            IEnumerable e when !(v is string) => "[" + string.Join(", ", e.Cast<object>().Select(Value)) + "]",
+            IEnumerable e when !(v is string) => "[" + string.Join(", ", e.Cast<object>().Take(10).Select(Value))
+                + (e.Cast<object>().Count() > 10 ? ", ... " + e.Cast<object>().Count() + " in all" : "") + "]",
             float f => f.ToString(CultureInfo.InvariantCulture),
             _ => v.ToString()
         };

@@ -54,6 +54,7 @@ namespace Host
             powerUps.Panel = Obj("Panel", powerUps.transform, typeof(Image));
             powerUps.SensitivityValue = camera.GetComponent<MouseLook>();
             Weapons(camera.transform, powerUps, ui);
+            Rooms();
             Fill();
             powerUps.Soundtrack1 = fpc.SoundTrack1;
             powerUps.Soundtrack2 = fpc.SoundTrack2;

@@ -101,8 +101,8 @@ public class FinishLevelElevator : MonoBehaviour
         // The current currency is saved before the scene change so Mid-Level can read it as
         // ExtraCash.
         PlayerPrefs.SetInt("ExtraCash", Manager.Currency);
-        // The Difficulty value is used as the level number. Only values 1 to 16 mark a level
-        // complete.
+        // The Difficulty value is used as the level number. Values 1 to 19 mark a level complete,
+        // which opens the next one in Mid-Level; level 20 has no level after it.
         if (Difficulty == 1)
         {
             PlayerPrefs.SetInt("Level1Complete", 1);
@@ -166,6 +166,18 @@ public class FinishLevelElevator : MonoBehaviour
         else if (Difficulty == 16)
         {
             PlayerPrefs.SetInt("Level16Complete", 1);
+        }
+        else if (Difficulty == 17)
+        {
+            PlayerPrefs.SetInt("Level17Complete", 1);
+        }
+        else if (Difficulty == 18)
+        {
+            PlayerPrefs.SetInt("Level18Complete", 1);
+        }
+        else if (Difficulty == 19)
+        {
+            PlayerPrefs.SetInt("Level19Complete", 1);
         }
         SceneManager.LoadScene("Mid-Level");
         // The cursor is unlocked and shown for the menu scene.

@@ -1161,7 +1161,7 @@ public class StageManager : MonoBehaviour
 
             // This loop wakes every surviving enemy with its own component set. Builders also
             // receive this room's seven target transforms before their ForStageManager call.
-            for(i = 0; i < 29; i++)
+            for(i = 0; i < 30; i++)
             {
                 if (StageEnemies.Enemies[i] != null && debug == false)
                 {

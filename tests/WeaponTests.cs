@@ -172,7 +172,7 @@ public class WeaponTests : Game
         Fire(0.02f);
         var pellet = Tagged("DoubleBarrelBullet")[0];
         Assert.Null(pellet.transform.parent);
-        Commands.Touch(pellet.name, "Ground");
+        Commands.Touch(pellet, Commands.Find("Ground"));
         Commands.Wait(1f);
         Assert.True(pellet == null);
         Commands.Wait(2f);

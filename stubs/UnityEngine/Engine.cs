@@ -70,11 +70,11 @@ namespace UnityEngine
             clock += Time.deltaTime;
             frame++;
             RunStarts();
-            foreach (var mb in Live().ToList()) if (mb.isActiveAndEnabled && !mb.destroyed) Call(mb, "Update", null);
+            foreach (var mb in Live().ToList()) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) Call(mb, "Update", null);
             foreach (var c in coroutines.ToList())
                 if (!c.done && c.wakeFrame <= frame && c.wakeAt <= clock) Step(c);
             coroutines.RemoveAll(c => c.done);
-            foreach (var mb in Live().ToList()) if (mb.isActiveAndEnabled && !mb.destroyed) Call(mb, "LateUpdate", null);
+            foreach (var mb in Live().ToList()) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) Call(mb, "LateUpdate", null);
             foreach (var comp in SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToList())
                 if (!comp.destroyed) comp.Tick(Time.deltaTime);
             foreach (var d in destroyQueue.Where(d => d.at <= clock).ToList())
@@ -89,8 +89,12 @@ namespace UnityEngine
         /// <summary>Runs Start on each live behaviour that has not had it, as a frame does first.</summary>
         public static void RunStarts()
         {
-            foreach (var mb in Live().ToList())
-                if (!mb.started && mb.isActiveAndEnabled && !mb.destroyed) { mb.started = true; Call(mb, "Start", null); }
+            for (bool more = true; more;)
+            {
+                more = false;
+                foreach (var mb in Live().Where(m => !m.started).ToList())
+                    if (!mb.started && mb.isActiveAndEnabled && !mb.destroyed) { mb.started = more = true; Call(mb, "Start", null); }
+            }
         }
 
         internal static void Destroy(Object obj, float t)
