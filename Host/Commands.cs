@@ -58,7 +58,7 @@ namespace Host
         public static void Mouse(float x, float y) => Input.SetMouse(x, y);
 
         /// <summary>
-        /// The objects named or tagged a and b that meet: every pair whose boxes (world scale
+        /// The objects named or tagged a and b, with colliders, that meet: every pair whose boxes (world scale
         /// around the position) overlap, or else the one nearest pair.
         /// </summary>
         public static List<(GameObject, GameObject)> Meeting(string a, string b)
@@ -71,8 +71,9 @@ namespace Host
                 : new List<(GameObject, GameObject)> { pairs.OrderBy(p => Vector3.Distance(p.x.transform.position, p.y.transform.position)).First() };
         }
 
+        /// <summary>The active objects of that name (a clone's too) or tag that have a collider to meet with.</summary>
         static List<GameObject> Matches(string n) => Engine.Scene()
-            .Where(g => g.activeInHierarchy && (g.name == n || g.name == n + "(Clone)" || g.tag == n)).ToList();
+            .Where(g => g.activeInHierarchy && (g.name == n || g.name == n + "(Clone)" || g.tag == n) && g.GetComponent<Collider>() != null).ToList();
 
         static bool Overlap(GameObject x, GameObject y)
         {

@@ -55,7 +55,7 @@ namespace Host
             powerUps.SensitivityValue = camera.GetComponent<MouseLook>();
             Weapons(camera.transform, powerUps, ui);
             Rooms();
-            Fill();
+            Fill(null, nameof(BlockadeTrigger.PossibleTemplate));
             powerUps.Soundtrack1 = fpc.SoundTrack1;
             powerUps.Soundtrack2 = fpc.SoundTrack2;
             powerUps.Soundtrack3 = fpc.SoundTrack3;

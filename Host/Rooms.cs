@@ -70,7 +70,7 @@ namespace Host
             foreach (var (field, enemy) in Enemies) typeof(StageManager).GetField(field)?.SetValue(stage, enemy);
             stage.Elevator = elevator;
             stage.HealthObject = health;
-            Fill(room);
+            Fill(room, nameof(BlockadeTrigger.PossibleTemplate));
             return room;
         }
 

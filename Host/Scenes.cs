@@ -42,15 +42,15 @@ namespace Host
         /// <summary>
         /// Fills each serialized field that the builder left null, as the scene file (or the
         /// prefab, given its root) would: with the one instance of a game script there, else with a
-        /// new child object named after the field.
+        /// new child object named after the field. Fields that the game sets at run time stay empty.
         /// </summary>
-        public static void Fill(GameObject prefab = null)
+        public static void Fill(GameObject prefab = null, params string[] leaveEmpty)
         {
             var scripts = (prefab == null ? Engine.Scene() : Tree(prefab)).SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList();
             foreach (var script in scripts)
                 foreach (var f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 {
-                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(script) != null) continue;
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(script) != null || leaveEmpty.Contains(f.Name)) continue;
                     Type t = f.FieldType;
                     if (t == typeof(GameObject))
                         f.SetValue(script, Obj(f.Name, script.transform));

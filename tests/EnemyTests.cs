@@ -11,17 +11,6 @@ public class EnemyTests : Game
 {
     static Slider PlayerHealth => GameObject.FindGameObjectWithTag("PlayerHealthBar").GetComponent<Slider>();
 
-    /// <summary>Runs frames until a script of this class is in the scene, or the time is up.</summary>
-    static bool Appears(Type attack, float seconds)
-    {
-        for (float t = 0; t < seconds; t += Commands.Step)
-        {
-            Engine.Frame(Commands.Step);
-            if (Engine.Scene().Any(g => g.activeInHierarchy && g.GetComponent(attack) != null)) return true;
-        }
-        return false;
-    }
-
     [Theory]
     [InlineData("Blaster", 20f, 3f, typeof(DamageToPlayerEnemy))]
     [InlineData("Sentry", 20f, 3f, typeof(DamageToPlayerSentry))]
@@ -42,7 +31,7 @@ public class EnemyTests : Game
     {
         Level(("Difficulty", 1));
         var e = Wake(enemy, new Vector3(0, 1, distance));
-        Assert.True(Appears(attack, seconds));
+        Assert.True(Appears(seconds, attack));
         if (enemy == "Robot" || enemy == "HazmatM" || enemy == "Brawler")
             Assert.True(e.transform.position.z < distance - 5f);
         Assert.Empty(Engine.Errors);
@@ -124,7 +113,7 @@ public class EnemyTests : Game
         Level(("Difficulty", 5));
         var boss = Wake("RobotBoss", new Vector3(0, 1, 30)).GetComponent<RobotBossHead>();
         var bar = GameObject.FindGameObjectWithTag("RobotBossHealthBarSlider").GetComponent<Slider>();
-        Assert.True(Appears(typeof(EnemySentry), 30f));
+        Assert.True(Appears(30f, typeof(EnemySentry)));
         UnityEngine.Object.Instantiate(Get<BulletSpawner>().MissleBullet).name = "Rocket";
         Commands.Hit("Rocket", boss.name);
         Assert.Equal(30000f, bar.value);
@@ -162,7 +151,7 @@ public class EnemyTests : Game
         Commands.Wait(0.5f);
         Assert.True(brawler.Anim.GetBool("Swipe"));
         brawler.HP = 0;
-        Assert.False(Appears(typeof(DamageToPlayerBrawler), 2.8f));
+        Assert.False(Appears(2.8f, typeof(DamageToPlayerBrawler)));
         Commands.Wait(0.3f);
         Assert.True(brawler == null);
     }

@@ -42,6 +42,17 @@ public abstract class Game
         return enemy;
     }
 
+    /// <summary>Runs frames until a script of one of these classes is in the scene, or the time is up.</summary>
+    protected static bool Appears(float seconds, params System.Type[] scripts)
+    {
+        for (float t = 0; t < seconds; t += Commands.Step)
+        {
+            Engine.Frame(Commands.Step);
+            if (Engine.Scene().Any(g => g.activeInHierarchy && scripts.Any(s => g.GetComponent(s) != null))) return true;
+        }
+        return false;
+    }
+
     /// <summary>The scene's live scripts of this class.</summary>
     protected static T[] All<T>() => Engine.Scene().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
 
