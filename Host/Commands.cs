@@ -37,9 +37,9 @@ namespace Host
             => Engine.Scene().SelectMany(g => g.GetComponents<MonoBehaviour>()).Where(m => m.GetType().Name == type)
                 .OrderBy(m => m.isActiveAndEnabled ? 0 : 1).FirstOrDefault();
 
-        /// <summary>The active scene object of that name, or else of that tag.</summary>
+        /// <summary>The active scene object of that name (or a clone of it), or else of that tag.</summary>
         public static GameObject Find(string nameOrTag)
-            => Engine.Scene().Where(g => g.activeInHierarchy).FirstOrDefault(g => g.name == nameOrTag)
+            => Engine.Scene().Where(g => g.activeInHierarchy).FirstOrDefault(g => g.name == nameOrTag || g.name == nameOrTag + "(Clone)")
                ?? GameObject.FindGameObjectWithTag(nameOrTag);
 
         /// <summary>A UI button: calls a public handler during a frame.</summary>

@@ -10,11 +10,7 @@ public class LevelTests : Game
     /// <summary>Loads the level and skips the loading wait, as holding l does.</summary>
     static FirstPersonController Released(params (string key, int value)[] prefs)
     {
-        Load("TitleScreen");
-        foreach (var (k, v) in prefs) PlayerPrefs.SetInt(k, v);
-        Engine.LoadScene("Level");
-        Commands.Hold("l", true);
-        Commands.Hold("l", false);
+        Level(prefs);
         return Get<FirstPersonController>();
     }
 

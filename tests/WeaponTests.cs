@@ -7,11 +7,7 @@ public class WeaponTests : Game
 {
     static BulletSpawner Armed(params (string key, int value)[] prefs)
     {
-        Load("TitleScreen");
-        foreach (var (k, v) in prefs) PlayerPrefs.SetInt(k, v);
-        Engine.LoadScene("Level");
-        Commands.Hold("l", true);
-        Commands.Hold("l", false);
+        Level(prefs);
         return Get<BulletSpawner>();
     }
 

@@ -51,18 +51,6 @@ namespace UnityEngine
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-        public T GetComponentInChildren<T>()
-        {
-            var own = GetComponent<T>();
-            if (own != null) return own;
-            foreach (var child in transform.children)
-            {
-                var found = child.gameObject.GetComponentInChildren<T>();
-                if (found != null) return found;
-            }
-            return default;
-        }
-        public bool CompareTag(string t) => tag == t;
 
         public void SendMessage(string methodName, object value = null)
         {
@@ -73,8 +61,6 @@ namespace UnityEngine
         public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
         public static GameObject[] FindGameObjectsWithTag(string tag)
             => Engine.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
-        public static GameObject Find(string name)
-            => Engine.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
     }
 
     public class Component : Object
@@ -84,8 +70,6 @@ namespace UnityEngine
         internal override bool Dead => destroyed || gameObject == null;
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
-        public bool CompareTag(string t) => gameObject.CompareTag(t);
         public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
 
         /// <summary>The engine's own per-frame work for this component (movement, fades).</summary>
@@ -126,9 +110,6 @@ namespace UnityEngine
         }
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopAllCoroutines() => Engine.StopCoroutines(c => c.owner == this);
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class WaitForSeconds

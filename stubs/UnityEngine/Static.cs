@@ -58,7 +58,6 @@ namespace UnityEngine
         static void Save() { if (file != null) File.WriteAllLines(file, ints.Select(p => p.Key + "=" + p.Value)); }
 
         public static int GetInt(string key) => ints.TryGetValue(key, out var v) ? v : 0;
-        public static bool HasKey(string key) => ints.ContainsKey(key);
         public static void SetInt(string key, int value) { ints[key] = value; Save(); }
         public static void DeleteAll() { ints.Clear(); Save(); }
     }
