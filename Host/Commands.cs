@@ -39,17 +39,19 @@ namespace Host
 
         /// <summary>The active scene object of that name (or a clone of it), or else of that tag.</summary>
         public static GameObject Find(string nameOrTag)
-            => Engine.Scene().Where(g => g.activeInHierarchy).FirstOrDefault(g => g.name == nameOrTag || g.name == nameOrTag + "(Clone)")
+            => Engine.Scene().Where(g => g.activeInHierarchy).FirstOrDefault(g => Named(g, nameOrTag))
                ?? GameObject.FindGameObjectWithTag(nameOrTag);
+
+        static bool Named(GameObject g, string name) => g.name == name || g.name == name + "(Clone)";
 
         /// <summary>A UI button: calls a public handler during a frame.</summary>
         public static void Click(string script, string method)
         {
             Engine.RunStarts();
             var target = Script(script) ?? throw new ArgumentException("no " + script + " in the scene");
-            var result = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public, Type.EmptyTypes)
-                ?.Invoke(target, null) ?? null;
-            if (result is IEnumerator routine) target.StartCoroutine(routine);
+            var handler = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public, Type.EmptyTypes)
+                ?? throw new ArgumentException("no " + script + "." + method);
+            handler.Invoke(target, null);
             Engine.Frame(Step);
         }
 
@@ -73,7 +75,7 @@ namespace Host
 
         /// <summary>The active objects of that name (a clone's too) or tag that have a collider to meet with.</summary>
         static List<GameObject> Matches(string n) => Engine.Scene()
-            .Where(g => g.activeInHierarchy && (g.name == n || g.name == n + "(Clone)" || g.tag == n) && g.GetComponent<Collider>() != null).ToList();
+            .Where(g => g.activeInHierarchy && (Named(g, n) || g.tag == n) && g.GetComponent<Collider>() != null).ToList();
 
         static bool Overlap(GameObject x, GameObject y)
         {

@@ -46,11 +46,8 @@ namespace Host
         /// <summary>What an enemy fires or drops on the player: a trigger with its damage script.</summary>
         static GameObject Attack<T>(string name, bool body = false, string tag = "Untagged") where T : MonoBehaviour
         {
-            var d = body ? Prefab(name, tag, typeof(T), typeof(SphereCollider), typeof(MeshRenderer), typeof(Rigidbody))
-                         : Prefab(name, tag, typeof(T), typeof(SphereCollider), typeof(MeshRenderer));
+            var d = Projectile<T>(name, tag, body, 1f);
             d.GetComponent<SphereCollider>().isTrigger = true;
-            typeof(T).GetField("shakePreset")?.SetValue(d.GetComponent<T>(), hitShake);
-            Fill(d);
             return d;
         }
 

@@ -77,16 +77,18 @@ namespace Host
             return go;
         }
 
-        static GameObject Projectile<T>(string name, string tag, bool body) where T : MonoBehaviour
+        /// <summary>A shot: its script, a mesh, a sphere collider and, for one that is pushed, a body.</summary>
+        static GameObject Projectile<T>(string name, string tag, bool body, float scale = 0.2f) where T : MonoBehaviour
         {
-            var p = body ? Prefab(name, tag, typeof(T), typeof(MeshRenderer), typeof(SphereCollider), typeof(Rigidbody))
-                         : Prefab(name, tag, typeof(T), typeof(MeshRenderer), typeof(SphereCollider));
-            p.transform.localScale = Vector3.one * 0.2f;
+            var p = Prefab(name, tag, typeof(T), typeof(MeshRenderer), typeof(SphereCollider));
+            if (body) p.AddComponent<Rigidbody>();
+            p.transform.localScale = Vector3.one * scale;
             foreach (var f in new[] { "RB", "Mesh" })
             {
                 var field = typeof(T).GetField(f);
                 field?.SetValue(p.GetComponent<T>(), p.GetComponent(field.FieldType));
             }
+            typeof(T).GetField("shakePreset")?.SetValue(p.GetComponent<T>(), hitShake);
             Fill(p);
             return p;
         }

@@ -27,10 +27,8 @@ namespace Host
             var room = Prefab(name, "Template", typeof(StageManager));
             var stage = room.GetComponent<StageManager>();
             Transform t = room.transform;
-            Place("CheckBoss", t, Vector3.zero, new Vector3(90, 10, 90), "Template");
-            Place("CheckBoss1", t, new Vector3(0, 5, 0), new Vector3(90, 10, 90), "Template");
-            stage.CheckBoss = t.GetChild(0).gameObject;
-            stage.CheckBoss1 = t.GetChild(1).gameObject;
+            stage.CheckBoss = Place("CheckBoss", t, Vector3.zero, new Vector3(90, 10, 90), "Template");
+            stage.CheckBoss1 = Place("CheckBoss1", t, new Vector3(0, 5, 0), new Vector3(90, 10, 90), "Template");
             stage.StageEnemies = Place("StageEnemies", t, new Vector3(0, 16, 0), new Vector3(90, 40, 90), "Untagged", true, typeof(EnemyCheck)).GetComponent<EnemyCheck>();
             for (int k = 1; k <= 4; k++)
             {

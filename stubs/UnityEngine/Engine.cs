@@ -16,7 +16,6 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static string pendingScene;
         static double clock;
-        static int frame;
         /// <summary>While a scene is built, Awake waits until all its objects are set up, as in a scene load.</summary>
         static bool building;
 
@@ -32,18 +31,23 @@ namespace UnityEngine
         /// <summary>Fresh engine state: no objects, time at its defaults, no keys held, prefs in memory.</summary>
         public static void Reset()
         {
-            foreach (var go in objects) go.destroyed = true;
-            objects.Clear(); coroutines.Clear(); destroyQueue.Clear();
+            Clear();
             pendingScene = null; QuitRequested = false; Errors.Clear();
             Time.timeScale = 1f; clock = 0;
             Input.Reset();
             PlayerPrefs.UseMemory();
         }
 
-        public static void LoadScene(string name)
+        /// <summary>Every object is destroyed, with its coroutines and pending destroys.</summary>
+        static void Clear()
         {
             foreach (var go in objects) go.destroyed = true;
             objects.Clear(); coroutines.Clear(); destroyQueue.Clear();
+        }
+
+        public static void LoadScene(string name)
+        {
+            Clear();
             SceneName = name;
             Log("Loaded scene " + name);
             building = true;
@@ -68,11 +72,10 @@ namespace UnityEngine
             Time.deltaTime = Time.unscaledDeltaTime * Time.timeScale;
             Time.frameCount++;
             clock += Time.deltaTime;
-            frame++;
             RunStarts();
             foreach (var mb in Live().ToList()) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) Call(mb, "Update", null);
             foreach (var c in coroutines.ToList())
-                if (!c.done && c.wakeFrame <= frame && c.wakeAt <= clock) Step(c);
+                if (!c.done && c.wakeFrame <= Time.frameCount && c.wakeAt <= clock) Step(c);
             coroutines.RemoveAll(c => c.done);
             foreach (var mb in Live().ToList()) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) Call(mb, "LateUpdate", null);
             foreach (var comp in SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToList())
@@ -93,7 +96,7 @@ namespace UnityEngine
             {
                 more = false;
                 foreach (var mb in Live().Where(m => !m.started).ToList())
-                    if (!mb.started && mb.isActiveAndEnabled && !mb.destroyed) { mb.started = more = true; Call(mb, "Start", null); }
+                    if (mb.isActiveAndEnabled && !mb.destroyed) { mb.started = more = true; Call(mb, "Start", null); }
             }
         }
 
@@ -183,22 +186,13 @@ namespace UnityEngine
             try { more = !c.owner.Dead && c.owner.gameObject.activeInHierarchy && c.routine.MoveNext(); }
             catch (Exception e) { LogException(e); more = false; }
             if (!more) { c.done = true; return; }
-            c.wakeFrame = frame + 1;
+            c.wakeFrame = Time.frameCount + 1;
             c.wakeAt = clock + (c.routine.Current is WaitForSeconds w ? w.seconds - 1e-4 : 0);
         }
 
-        internal static void StopCoroutines(Predicate<Coroutine> which)
-        {
-            foreach (var c in coroutines) if (which(c)) c.done = true;
-        }
-
         internal static void StopCoroutinesUnder(GameObject go)
-            => StopCoroutines(c => c.owner.gameObject == go || IsUnder(c.owner.transform, go.transform));
-
-        static bool IsUnder(Transform t, Transform root)
         {
-            for (; t != null; t = t.parent) if (t == root) return true;
-            return false;
+            foreach (var c in coroutines) if (c.owner.transform.IsChildOf(go.transform)) c.done = true;
         }
     }
 }

@@ -44,12 +44,7 @@ namespace UnityEngine
             foreach (var pair in map)
                 if (pair.Value is Component c) Remap(c, map);
             Transform ct = copy.transform;
-            if (parent != null)
-            {
-                Vector3 lp = ct.localPosition; Quaternion lr = ct.localRotation;
-                ct.SetParentRaw(parent);
-                ct.localPosition = lp; ct.localRotation = lr;
-            }
+            if (parent != null) ct.SetParentRaw(parent);
             place?.Invoke(ct);
             copy.name = source.name + "(Clone)";
             copy.activeSelf = true;
@@ -63,28 +58,21 @@ namespace UnityEngine
             map[source] = copy;
             foreach (var comp in source.components)
             {
-                Component c = comp is Transform ? copy.transform : comp.CloneRaw();
-                if (!(comp is Transform))
+                if (comp is Transform t)
                 {
-                    c.gameObject = copy;
-                    copy.components.Add(c);
+                    copy.transform.localPosition = t.localPosition;
+                    copy.transform.localRotation = t.localRotation;
+                    copy.transform.localScale = t.localScale;
+                    map[comp] = copy.transform;
+                    continue;
                 }
-                else
-                {
-                    copy.transform.localPosition = source.transform.localPosition;
-                    copy.transform.localRotation = source.transform.localRotation;
-                    copy.transform.localScale = source.transform.localScale;
-                }
+                Component c = comp.CloneRaw();
+                c.gameObject = copy;
+                copy.components.Add(c);
                 map[comp] = c;
             }
             foreach (var child in source.transform.children.ToArray())
-            {
-                GameObject cc = CopyTree(child.gameObject, map);
-                cc.transform.SetParentRaw(copy.transform);
-                cc.transform.localPosition = child.localPosition;
-                cc.transform.localRotation = child.localRotation;
-                cc.transform.localScale = child.localScale;
-            }
+                CopyTree(child.gameObject, map).transform.SetParentRaw(copy.transform);
             return copy;
         }
 
