@@ -669,11 +669,12 @@ public class MidLevelManager : MonoBehaviour
         // can always be assigned to a slot.
         WeaponBought0 = true;
 
-        // While the slot value read at Start is 0, this writes slot 1 as the chaingun each frame;
-        // the field itself only picks up the stored value at the next Start.
+        // While the slot value read at Start is 0, this writes slot 1 as the chaingun once, so a
+        // later choice is not overwritten.
         if (Slot1 == 0)
         {
             PlayerPrefs.SetInt("Slot1",1);
+            Slot1 = 1;
         }
 
         

@@ -89,6 +89,18 @@ public class HubTests : Game
     }
 
     [Fact]
+    public void AFreshSaveKeepsTheSlot1Choice()
+    {
+        var hub = Hub(1000);
+        Click<MidLevelManager>("WorkShopButton");
+        Click<MidLevelManager>("ChooseFlameThrower");
+        Click<MidLevelManager>("Buy");
+        Click<MidLevelManager>("AssignWeaponsSlot1");
+        Click<MidLevelManager>("level1");
+        Assert.Equal(("Level", 2), (Engine.SceneName, PlayerPrefs.GetInt("Slot1")));
+    }
+
+    [Fact]
     public void UpgradesArePendingUntilConfirmedAndCapped()
     {
         var hub = Hub(1000);
