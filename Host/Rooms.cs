@@ -81,7 +81,8 @@ namespace Host
             var exit = elevator.GetComponent<FinishLevelElevator>();
             exit.Elevator = Obj("Platform", elevator.transform);
             Fill(elevator);
-            var health = Prefab("HealthObject", "Untagged", typeof(BoxCollider));
+            var health = Prefab("HealthObject", "Untagged", typeof(HealthPickUp), typeof(MeshRenderer), typeof(BoxCollider));
+            health.GetComponent<BoxCollider>().isTrigger = true;
             var decoration = Prefab("Decoration", "Untagged");
 
             var roomA = Room("Template", elevator, health, decoration);

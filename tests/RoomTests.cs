@@ -189,6 +189,19 @@ public class RoomTests : Game
     }
 
     [Fact]
+    public void AHealthPickupFillsTheBarOnce()
+    {
+        Level(("Difficulty", 17), ("HealthValue", 1));
+        var bar = GameObject.FindGameObjectWithTag("PlayerHealthBar").GetComponent<Slider>();
+        bar.value = 50f;
+        Commands.Touch("Player", "HealthObject");
+        Assert.Equal(180f, bar.value);
+        bar.value = 50f;
+        Commands.Touch("Player", "HealthObject");
+        Assert.Equal(50f, bar.value);
+    }
+
+    [Fact]
     public void TheElevatorEndsTheLevelAndOpensTheNextOne()
     {
         Level(("Difficulty", 17), ("ExtraCash", 40));
