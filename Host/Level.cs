@@ -108,6 +108,8 @@ namespace Host
             spawner.FlameThrowerBullet = Projectile<FlameThrowerBullet>("FlameThrowerBullet", "FlameThrowerBullet", false);
             spawner.ElectricityBullet = Projectile<ElectricityGunBullet>("ElectricityBullet", "ElectricityGunBullet", false);
             spawner.DoubleBarrelBullet = Projectile<DoubleBarrelBullet>("DoubleBarrelBullet", "DoubleBarrelBullet", true);
+            // The pellet is pushed along its negative forward, so the prefab faces back toward the shooter.
+            spawner.DoubleBarrelBullet.transform.rotation = Quaternion.Euler(0, 180, 0);
             string[] points = { "BulletSpawn", "BulletSpawn1", "BulletSpawn2", "RocketSpawn", "RocketSpawn1", "RocketSpawn2", "FlameTarget", "ElectricityTarget",
                 "DoubleBarrelTarget1", "DoubleBarrelTarget2", "MiniGunTarget1", "MiniGunTarget2", "MiniGunTarget3" };
             for (int i = 0; i < points.Length; i++)

@@ -168,6 +168,8 @@ public class WeaponTests : Game
         Fire(0.02f);
         var pellet = Tagged("DoubleBarrelBullet")[0];
         Assert.Null(pellet.transform.parent);
+        Commands.Wait(0.1f);
+        Assert.All(Tagged("DoubleBarrelBullet"), p => Assert.True(p.transform.position.z > Commands.Find("Player").transform.position.z + 5f));
         Commands.Touch(pellet, Commands.Find("Ground"));
         Commands.Wait(1f);
         Assert.True(pellet == null);
