@@ -71,7 +71,12 @@ namespace Host
                 s.DamageSphereTrigger = Attack<DamageToPlayerHazmatMeleeTrigger>("HazmatDamageSphereTrigger");
             });
             var laser = Attack<DamageToPlayerEye>("Laser");
-            Enemy<EyeEnemy>("Eye", 1.5f, s => s.DamageToPlayer = laser);
+            Enemy<EyeEnemy>("Eye", 1.5f, s =>
+            {
+                s.DamageToPlayer = laser;
+                s.parent = Obj("parent", s.transform).transform;
+                Aim(s, s.parent, "TargetGameObjectRotation");
+            });
             Enemy<Brawler>("Brawler", 2f, s => s.DamageSphere = Attack<DamageToPlayerBrawler>("BrawlerDamageSphere"));
             Enemy<EnemyMissle>("Missle", 1.99f, s => s.Missle = Attack<DamageToPlayerMissle>("EnemyMissleShot", true));
             Enemy<EnemyBuilder>("Builder", 0.75f, s => s.Sentry = sentry);
@@ -91,6 +96,9 @@ namespace Host
                 s.Sentry = sentry;
                 s.DamageToPlayer = laser;
                 s.Bullet = Attack<DamageToPlayerBulletBoss>("RobotBossBullet", true);
+                s.parent = Obj("parent", s.transform);
+                Aim(s, s.parent.transform, "TargetGameObjectRotation1", "TargetGameObjectRotation2", "TargetGameObjectRotation3",
+                    "TargetGameObjectRotation4", "TargetGameObjectRotation5", "TargetGameObjectRotation6", "BulletSpawn1", "BulletSpawn2", "Target1", "Target2");
             });
             Enemy<LastBoss>("Pyro", 1.55f, s => s.DamageSphere = laser);
 
@@ -101,6 +109,17 @@ namespace Host
             BossBar("RobotBossHealthBar", typeof(Image));
             BossBar("RobotBossHealthFill", typeof(Image));
             Range(BossBar("RobotBossHealthBarSlider", typeof(Slider)), 0, 30000).GetComponent<Slider>().value = 30000;
+        }
+
+        /// <summary>The points that aim an enemy's shots, built under the part of it that turns toward the player.</summary>
+        static void Aim(MonoBehaviour enemy, Transform turning, params string[] fields)
+        {
+            foreach (var name in fields)
+            {
+                var f = enemy.GetType().GetField(name);
+                var point = Obj(name, turning);
+                f.SetValue(enemy, f.FieldType == typeof(Transform) ? point.transform : (object)point);
+            }
         }
 
         /// <summary>A boss health bar part: a scene object found by its tag, hidden until its boss wakes.</summary>

@@ -38,6 +38,23 @@ public class EnemyTests : Game
     }
 
     [Fact]
+    public void EyeLasersAndRobotBossBulletsHeadForThePlayer()
+    {
+        Level(("Difficulty", 1));
+        var player = Commands.Find("Player").transform;
+        var eye = Wake("Eye", new Vector3(20, 1, 0));
+        Assert.True(Appears(6f, typeof(DamageToPlayerEye)));
+        var laser = All<DamageToPlayerEye>()[0].transform;
+        Assert.True(Vector3.Distance(laser.forward, (player.position - eye.transform.position).normalized) < 0.3f);
+        UnityEngine.Object.Destroy(eye);
+
+        var boss = Wake("RobotBoss", new Vector3(0, 1, 30));
+        Assert.True(Appears(2f, typeof(DamageToPlayerBulletBoss)));
+        var bullet = All<DamageToPlayerBulletBoss>()[0].GetComponent<Rigidbody>();
+        Assert.True(Vector3.Distance(bullet.velocity.normalized, (player.position - boss.transform.position).normalized) < 0.3f);
+    }
+
+    [Fact]
     public void ProjectilesDealTheDamageOfTheirUpgradeLevel()
     {
         Level(("Difficulty", 5), ("RocketDamage", 3), ("MiniDamage", 1), ("FlameDamage", 2), ("DoubleDamage", 3));
