@@ -90,6 +90,15 @@ namespace Host
                 missle.DamageToPlayer = Attack<DamageToPlayerBossSoldier>("MissleDamage", false, "SingleMissle");
                 missle.DamageToPlayerCollider = Attack<DamageToPlayerBossSoldierCollider>("MissleDamageCollider");
                 Fill(s.Missle);
+                // The arena's thirteen spots, a ring of 35 around the boss: each is a missile's spawn, its marker and a run's goal.
+                s.TransformsParent = Obj("TransformsParent", s.transform);
+                for (int k = 1; k <= 13; k++)
+                {
+                    var spot = Obj("Spot" + k, s.TransformsParent.transform, typeof(MeshRenderer));
+                    spot.transform.position = new Vector3(35 * MathF.Sin(k * 2 * MathF.PI / 13), 0, 35 * MathF.Cos(k * 2 * MathF.PI / 13));
+                    typeof(BossSoldier).GetField("Spawn" + k).SetValue(s, spot.transform);
+                    typeof(BossSoldier).GetField("Target" + k).SetValue(s, spot.GetComponent<MeshRenderer>());
+                }
             });
             Enemy<RobotBossHead>("RobotBoss", 1.01f, s =>
             {

@@ -55,6 +55,19 @@ public class EnemyTests : Game
     }
 
     [Fact]
+    public void SoldierBossMisslesFallOnTheArenasSpotsAndNinetyDamageSendsItRunning()
+    {
+        Level(("Difficulty", 1));
+        var soldier = Wake("SoldierBoss", new Vector3(0, 1, 40));
+        Assert.True(Appears(2f, typeof(MisslesBoss)));
+        Assert.All(All<MisslesBoss>(), m => Assert.InRange(Vector3.Distance(m.transform.position, soldier.transform.position), 30f, 40f));
+        for (int i = 0; i < 9; i++)
+            Commands.Hit(UnityEngine.Object.Instantiate(Get<BulletSpawner>().MissleBullet, soldier.transform.position, Quaternion.identity), soldier);
+        Commands.Wait(1f);
+        Assert.True(Vector3.Distance(soldier.transform.position, new Vector3(0, 1, 40)) > 10f);
+    }
+
+    [Fact]
     public void ProjectilesDealTheDamageOfTheirUpgradeLevel()
     {
         Level(("Difficulty", 5), ("RocketDamage", 3), ("MiniDamage", 1), ("FlameDamage", 2), ("DoubleDamage", 3));
