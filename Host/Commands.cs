@@ -83,11 +83,16 @@ namespace Host
             return Math.Abs(d.x) <= Math.Abs(s.x) && Math.Abs(d.y) <= Math.Abs(s.y) && Math.Abs(d.z) <= Math.Abs(s.z);
         }
 
-        /// <summary>Each pair that meets gets OnTriggerEnter with the other's collider, then a frame runs.</summary>
+        /// <summary>The overlapping pairs that have met: as in Unity, a pair meets again only once it has parted.</summary>
+        static readonly HashSet<(GameObject, GameObject)> met = new HashSet<(GameObject, GameObject)>();
+
+        /// <summary>Each pair that meets, unless it met already and still overlaps, gets OnTriggerEnter with the other's collider, then a frame runs.</summary>
         public static void Touch(string a, string b)
         {
             Engine.RunStarts();
-            foreach (var (x, y) in Meeting(a, b)) Touch(x, y);
+            met.RemoveWhere(p => p.Item1 == null || p.Item2 == null || !Overlap(p.Item1, p.Item2));
+            foreach (var (x, y) in Meeting(a, b))
+                if (!Overlap(x, y) || (!met.Contains((y, x)) && met.Add((x, y)))) Touch(x, y);
             Engine.Frame(Step);
         }
 

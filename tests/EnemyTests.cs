@@ -212,7 +212,7 @@ public class EnemyTests : Game
         Assert.True(sound.isPlaying);
         if (hit != null)
         {
-            Commands.Touch("Player", attack);
+            Commands.Touch(Commands.Find("Player"), hit);
             Assert.Equal(once ? 100f - damage : 100f - 2 * damage, PlayerHealth.value);
         }
     }

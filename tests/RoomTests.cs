@@ -230,6 +230,7 @@ public class RoomTests : Game
         Level(("Difficulty", 1));
         var room = Rooms()[0];
         Commands.Touch("StageEnemies", "Enemy");
+        Commands.Touch("StageEnemies", "Enemy");
         Assert.Equal(EnemiesIn(room).OrderBy(e => e.GetHashCode()), room.StageEnemies.Enemies.Where(e => e != null).OrderBy(e => e.GetHashCode()));
         Commands.Wait(3f);
         Assert.InRange(room.transform.position.y + 16f - room.StageEnemies.transform.position.y, 16f, 16.2f);
