@@ -138,7 +138,7 @@ namespace Host
             return name + Fields(target);
         }
 
-        static string Fields(object o) => string.Concat(o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)
+        static string Fields(object o) => (o is Behaviour b ? " enabled=" + b.enabled : "") + string.Concat(o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)
             .Select(f => "\n  " + f.Name + " = " + Value(f.GetValue(o))))
             + (o is MonoBehaviour ? "" : string.Concat(o.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)
             .Select(p => "\n    " + p.Name + " = " + Value(p.GetValue(o)))));
