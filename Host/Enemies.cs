@@ -95,7 +95,8 @@ namespace Host
                 for (int k = 1; k <= 13; k++)
                 {
                     var spot = Obj("Spot" + k, s.TransformsParent.transform, typeof(MeshRenderer));
-                    spot.transform.position = new Vector3(35 * MathF.Sin(k * 2 * MathF.PI / 13), 0, 35 * MathF.Cos(k * 2 * MathF.PI / 13));
+                    float angle = k * 2 * MathF.PI / 13;
+                    spot.transform.position = new Vector3(35 * MathF.Sin(angle), 0, 35 * MathF.Cos(angle));
                     typeof(BossSoldier).GetField("Spawn" + k).SetValue(s, spot.transform);
                     typeof(BossSoldier).GetField("Target" + k).SetValue(s, spot.GetComponent<MeshRenderer>());
                 }
