@@ -83,9 +83,11 @@ public class BossSoldier : MonoBehaviour
     public AudioSource LockOn;
     public ParticleSystem BurnEffect;
     private bool Burn;
+    private bool BurnStopStarted;
     private bool BurnDoDamage = true;
     public ParticleSystem ElectricEffect;
     private bool Electrify;
+    private bool ElectrifyStopStarted;
     private bool ElectricityDoDamage = true;
     public AudioSource Hurt;
     private BulletSpawner GunsManager;
@@ -206,9 +208,9 @@ public class BossSoldier : MonoBehaviour
                 BulletSpawned.transform.parent = null;
                 BulletRB = BulletSpawned.GetComponent<Rigidbody>();
                 float dis = Vector3.Distance(Player.transform.position, this.gameObject.transform.position);
-                // Force grows with player distance so far shots still reach. Example: 20 units at
-                // deltaTime 0.016 gives 20 * 0.016 * 6000 = 1920.
-                BulletRB.AddForce(Target.transform.forward * Time.deltaTime * dis * 6000);
+                // Force grows with player distance so far shots still reach. It is one push, so it
+                // takes the 60 fps frame time, whatever the frame rate: 20 units give 2000.
+                BulletRB.AddForce(Target.transform.forward * (1f / 60f) * dis * 6000);
                 Fire.Play();
                 StartCoroutine(damageIntakeDelay());
             }
@@ -258,12 +260,16 @@ public class BossSoldier : MonoBehaviour
                 Anim.SetBool("Run", false);
             }
 
-            // A BurnStop starts every frame while burning; the first to finish clears Burn 8 s
-            // after the burn began. Damage ticks every 0.5 s.
+            // One BurnStop runs per burn and clears Burn 8 s after the burn began. Damage ticks
+            // every 0.5 s.
             if (Burn == true)
             {
                 BurnEffect.Play();
-                StartCoroutine(BurnStop());
+                if (BurnStopStarted == false)
+                {
+                    BurnStopStarted = true;
+                    StartCoroutine(BurnStop());
+                }
                 if(BurnDoDamage == true)
                 {
                     BurnDoDamage = false;
@@ -279,7 +285,11 @@ public class BossSoldier : MonoBehaviour
             if (Electrify == true)
             {
                 ElectricEffect.Play();
-                StartCoroutine(ElectrifyStop());
+                if (ElectrifyStopStarted == false)
+                {
+                    ElectrifyStopStarted = true;
+                    StartCoroutine(ElectrifyStop());
+                }
                 if (ElectricityDoDamage == true)
                 {
                     ElectricityDoDamage = false;
@@ -561,6 +571,7 @@ public class BossSoldier : MonoBehaviour
     {
         yield return new WaitForSeconds(10f);
         Electrify = false;
+        ElectrifyStopStarted = false;
     }
     IEnumerator damageIntakeDelay()
     {
@@ -689,6 +700,7 @@ public class BossSoldier : MonoBehaviour
     {
         yield return new WaitForSeconds(8f);
         Burn = false;
+        BurnStopStarted = false;
     }
     IEnumerator DestroyObj()
     {

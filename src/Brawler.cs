@@ -57,9 +57,11 @@ public class Brawler : MonoBehaviour
 
     public ParticleSystem BurnEffect;//used to play burn effect
     bool Burn;
+    bool BurnStopStarted;
 
     public ParticleSystem ElectricEffect;//used to play electric effect
     bool Electrify;
+    bool ElectrifyStopStarted;
 
 
     public AudioSource Hurt;
@@ -103,13 +105,13 @@ public class Brawler : MonoBehaviour
             slider.maxValue = 200;
             slider.value = 200;
         }
-        else if (Difficulty >= 3)
+        else if (Difficulty >= 3 && Difficulty < 8)
         {
             HP = 300;
             slider.maxValue = 300;
             slider.value = 300;
         }
-        else if (Difficulty >= 8)
+        else if (Difficulty >= 8 && Difficulty < 10)
         {
             HP = 800;
             slider.maxValue = 800;
@@ -236,7 +238,11 @@ public class Brawler : MonoBehaviour
             if (Burn)
             {
                 BurnEffect.Play();
-                StartCoroutine(BurnStop());//times how long the burn effect stays on the enemy
+                if (!BurnStopStarted)
+                {
+                    BurnStopStarted = true;
+                    StartCoroutine(BurnStop());//times how long the burn effect stays on the enemy
+                }
                 if (BurnDoDamage)
                 {
                     BurnDoDamage = false;
@@ -251,7 +257,11 @@ public class Brawler : MonoBehaviour
             if (Electrify)
             {
                 ElectricEffect.Play();
-                StartCoroutine(ElectrifyStop());//times how long the electrify effect stays on the enemy
+                if (!ElectrifyStopStarted)
+                {
+                    ElectrifyStopStarted = true;
+                    StartCoroutine(ElectrifyStop());//times how long the electrify effect stays on the enemy
+                }
                 if (ElectricityDoDamage)
                 {
                     ElectricityDoDamage = false;
@@ -285,6 +295,7 @@ public class Brawler : MonoBehaviour
     {
         yield return new WaitForSeconds(1f);
         ChargeParticle.Play();
+        TempDes = player.transform.position;
         NavMeshC.destination = TempDes;
         ChargeDes = true;
         PickDes = true;
@@ -575,6 +586,7 @@ public class Brawler : MonoBehaviour
     {
         yield return new WaitForSeconds(10f);
         Electrify = false;
+        ElectrifyStopStarted = false;
     }
     /// <summary>
     /// The 3 s wait leaves time for the defeat animation before the pickup spawns and the boss is
@@ -600,18 +612,18 @@ public class Brawler : MonoBehaviour
         StartCoroutine(StartDelay());
     }
     /// <summary>
-    /// The roll is 0–100 inclusive; values 51–100 drop cash.
+    /// The roll is 0–100 inclusive; values 71–100 drop cash and 51–70 drop ammo.
     /// </summary>
     void SpawnPickUps()
     {
         int RandomNumber = Random.Range(0, 101);
-        if (RandomNumber > 50)
+        if (RandomNumber > 70)
         {
             // The cash spawns at the boss and is unparented so it survives the boss being
             // destroyed.
             Instantiate(Cash, this.gameObject.transform).transform.parent = null;
         }
-        else if (RandomNumber > 70)
+        else if (RandomNumber > 50)
         {
             GameObject TempObject = Instantiate(Ammo, this.gameObject.transform);
             TempObject.transform.position = new Vector3(TempObject.transform.position.x, 1.5f, TempObject.transform.position.z);
@@ -651,5 +663,6 @@ public class Brawler : MonoBehaviour
     {
         yield return new WaitForSeconds(8f);
         Burn = false;
+        BurnStopStarted = false;
     }
 }

@@ -46,9 +46,11 @@ public class LastBoss : MonoBehaviour
 
     public ParticleSystem BurnEffect;
     bool Burn;
+    bool BurnStopStarted;
 
     public ParticleSystem ElectricEffect;
     bool Electrify;
+    bool ElectrifyStopStarted;
 
     public AudioSource Hurt;
 
@@ -238,7 +240,11 @@ public class LastBoss : MonoBehaviour
             if (Burn == true)
             {
                 BurnEffect.Play();
-                StartCoroutine(BurnStop());
+                if (BurnStopStarted == false)
+                {
+                    BurnStopStarted = true;
+                    StartCoroutine(BurnStop());
+                }
                 if (BurnDoDamage == true)
                 {
                     BurnDoDamage = false;
@@ -254,7 +260,11 @@ public class LastBoss : MonoBehaviour
             if (Electrify == true)
             {
                 ElectricEffect.Play();
-                StartCoroutine(ElectrifyStop());
+                if (ElectrifyStopStarted == false)
+                {
+                    ElectrifyStopStarted = true;
+                    StartCoroutine(ElectrifyStop());
+                }
                 if (ElectricityDoDamage == true)
                 {
                     ElectricityDoDamage = false;
@@ -332,9 +342,9 @@ public class LastBoss : MonoBehaviour
     {
         yield return new WaitForSeconds(.2f);
         ChargeParticle.Play();
-        // TempDes still holds the previous charge's point here, or zero on the first charge.
-        // Update overwrites it with the player position on the next frame, but the agent's
-        // destination is not updated again.
+        // The agent heads for where the player stands now. Update picks TempDes once more on the
+        // next frame, which StopFloat then measures against.
+        TempDes = player.transform.position;
         NavMeshC.destination = (TempDes);
         ChargeDes = true;
         PickDes = true;
@@ -625,6 +635,7 @@ public class LastBoss : MonoBehaviour
     {
         yield return new WaitForSeconds(10f);
         Electrify = false;
+        ElectrifyStopStarted = false;
     }
     IEnumerator Destroy()
     {
@@ -709,5 +720,6 @@ public class LastBoss : MonoBehaviour
     {
         yield return new WaitForSeconds(8f);
         Burn = false;
+        BurnStopStarted = false;
     }
 }

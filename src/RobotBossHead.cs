@@ -87,12 +87,14 @@ public class RobotBossHead : MonoBehaviour
     private bool BurnDoDamage = true;
 
     private bool Burn = false;
+    private bool BurnStopStarted;
 
     public ParticleSystem ElectricEffect;
 
     private bool ElectricityDoDamage = true;
 
     private bool Electrify = false;
+    private bool ElectrifyStopStarted;
 
     private BulletSpawner GunsManager;
     public PowerUpManager Manager;
@@ -243,12 +245,12 @@ public class RobotBossHead : MonoBehaviour
                 LaserCharge5.Stop();
                 LaserCharge6.Stop();
                 LaserAudio.Stop();
-                LaserCharge1.Stop();
-                LaserCharge2.Stop();
-                LaserCharge3.Stop();
-                LaserCharge4.Stop();
-                LaserCharge5.Stop();
-                LaserCharge6.Stop();
+                LaserBeam1.Stop();
+                LaserBeam2.Stop();
+                LaserBeam3.Stop();
+                LaserBeam4.Stop();
+                LaserBeam5.Stop();
+                LaserBeam6.Stop();
 
                 // Each pair below starts a separate DestroyEffects, so the explosion sequence
                 // plays four times, overlapping. The first to finish destroys the object.
@@ -270,7 +272,11 @@ public class RobotBossHead : MonoBehaviour
             if (Burn == true)
             {
                 BurnEffect.Play();
-                StartCoroutine(BurnStop());
+                if (BurnStopStarted == false)
+                {
+                    BurnStopStarted = true;
+                    StartCoroutine(BurnStop());
+                }
                 if (BurnDoDamage == true)
                 {
                     BurnDoDamage = false;
@@ -286,7 +292,11 @@ public class RobotBossHead : MonoBehaviour
             if (Electrify == true)
             {
                 ElectricEffect.Play();
-                StartCoroutine(ElectrifyStop());
+                if (ElectrifyStopStarted == false)
+                {
+                    ElectrifyStopStarted = true;
+                    StartCoroutine(ElectrifyStop());
+                }
                 if (ElectricityDoDamage == true)
                 {
                     ElectricityDoDamage = false;
@@ -426,10 +436,10 @@ public class RobotBossHead : MonoBehaviour
         BulletRB = BulletSpawned.GetComponent<Rigidbody>();
         // The distance is sampled once per burst and reused for the second shot.
         float PlayerDistance = Vector3.Distance(Player.transform.position, this.gameObject.transform.position);
-        // Force grows with distance so far shots still travel fast. Because it is scaled by
-        // Time.deltaTime, frame rate also changes it; at 60 fps and 10 units the factor is about
+        // Force grows with distance so far shots still travel fast. It is one push, so it takes
+        // the 60 fps frame time, whatever the frame rate; at 10 units the factor is about
         // 0.0167 × 10 × 7000 ≈ 1167.
-        BulletRB.AddForce(Target1.transform.forward * Time.deltaTime * PlayerDistance * 7000.0f);
+        BulletRB.AddForce(Target1.transform.forward * (1.0f / 60.0f) * PlayerDistance * 7000.0f);
         FireS.Play();
 
         yield return new WaitForSeconds(0.25f);
@@ -437,7 +447,7 @@ public class RobotBossHead : MonoBehaviour
         BulletSpawned = Instantiate(Bullet, BulletSpawn2);
         BulletSpawned.transform.parent = null;
         BulletRB = BulletSpawned.GetComponent<Rigidbody>();
-        BulletRB.AddForce(Target2.transform.forward * Time.deltaTime * PlayerDistance * 7000.0f);
+        BulletRB.AddForce(Target2.transform.forward * (1.0f / 60.0f) * PlayerDistance * 7000.0f);
         FireS.Play();
 
         // The burst ends here. fire is re-armed only after the random gap.
@@ -836,6 +846,7 @@ public class RobotBossHead : MonoBehaviour
     {
         yield return new WaitForSeconds(10.0f);
         Electrify = false;
+        ElectrifyStopStarted = false;
     }
 
     IEnumerator BurnDelay()
@@ -875,6 +886,7 @@ public class RobotBossHead : MonoBehaviour
     {
         yield return new WaitForSeconds(8.0f);
         Burn = false;
+        BurnStopStarted = false;
     }
 
     /// <summary>

@@ -174,6 +174,80 @@ public class EnemyTests : Game
     }
 
     [Fact]
+    public void ABrawlerChargesAtWhereThePlayerStandsNow()
+    {
+        Level(("Difficulty", 1));
+        var player = Commands.Find("Player").transform;
+        player.position = new Vector3(20, 0.5f, 0);
+        var agent = Wake("Brawler", new Vector3(20, 1, 40)).GetComponent<UnityEngine.AI.NavMeshAgent>();
+        bool charged = false;
+        for (float t = 0; t < 3f; t += Commands.Step)
+        {
+            Engine.Frame(Commands.Step);
+            if (agent.speed != 50) continue;
+            charged = true;
+            Assert.True(Vector3.Distance(agent.destination, player.position) < 1f);
+        }
+        Assert.True(charged);
+    }
+
+    [Theory]
+    [InlineData(3, 300f)]
+    [InlineData(8, 800f)]
+    [InlineData(10, 1200f)]
+    public void ABrawlersHealthFollowsTheLevel(int level, float hp)
+    {
+        Level(("Difficulty", level));
+        var brawler = Wake("Brawler", new Vector3(0, 1, 200)).GetComponent<Brawler>();
+        Assert.Equal((hp, hp), (brawler.HP, brawler.slider.maxValue));
+    }
+
+    [Theory]
+    [InlineData("Brawler")]
+    [InlineData("SoldierBoss")]
+    [InlineData("RobotBoss")]
+    [InlineData("Pyro")]
+    public void ABurnOrShockLitAfterTheLastOneEndedLastsItsFullTime(string enemy)
+    {
+        Level(("Difficulty", 1));
+        var e = Wake(enemy, new Vector3(0, 1, 200));
+        var script = e.GetComponents<MonoBehaviour>()[0];
+        var hp = script.GetType().GetField("HP", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        hp.SetValue(script, Convert.ChangeType(100000, hp.FieldType));
+        var burn = (ParticleSystem)script.GetType().GetField("BurnEffect").GetValue(script);
+        var shock = (ParticleSystem)script.GetType().GetField("ElectricEffect").GetValue(script);
+        var guns = Get<BulletSpawner>();
+        void Light()
+        {
+            Commands.Touch(UnityEngine.Object.Instantiate(guns.FlameThrowerBullet), e);
+            Commands.Touch(UnityEngine.Object.Instantiate(guns.ElectricityBullet), e);
+            Engine.Frame(Commands.Step);
+        }
+        Commands.Wait(0.3f);
+        Light();
+        Commands.Wait(10.5f);
+        Assert.False(burn.isPlaying || shock.isPlaying);
+        Light();
+        Commands.Wait(2f);
+        Assert.True(burn.isPlaying && shock.isPlaying);
+    }
+
+    [Theory]
+    [InlineData("SoldierBoss", typeof(DamageToPlayerBulletBoss))]
+    [InlineData("RobotBoss", typeof(DamageToPlayerBulletBoss))]
+    public void BossShotsFlyAsFastAtAnyFrameRate(string boss, Type shot)
+    {
+        float Speed(float step)
+        {
+            Level(("Difficulty", 1));
+            Wake(boss, new Vector3(0, 1, 20));
+            for (float t = 0; t < 3f && All<Rigidbody>().All(b => b.gameObject.GetComponent(shot) == null); t += step) Engine.Frame(step);
+            return All<Rigidbody>().First(b => b.gameObject.GetComponent(shot) != null).velocity.magnitude;
+        }
+        Assert.Equal(Speed(1f / 30f), Speed(1f / 120f), 1);
+    }
+
+    [Fact]
     public void ABeatenBrawlerStopsAttacking()
     {
         Level(("Difficulty", 1));
