@@ -52,7 +52,7 @@ public class Bullet : MonoBehaviour
         Blood.transform.parent = null; //blood does not go away
         // particleEffectCheck2 limits the hurt sound to the first character hit. Clearing
         // ParticleEffectCheck also stops any later contact from playing impact particles.
-        if ((collision.collider.tag == "Enemy" || collision.collider.tag == "player") && particleEffectCheck2)
+        if ((collision.collider.tag == "Enemy" || collision.collider.tag == "Player") && particleEffectCheck2)
         {
             ParticleEffectCheck = false;
             Hurt.Play();//plays hurt sound

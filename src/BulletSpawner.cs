@@ -220,7 +220,7 @@ public class BulletSpawner : MonoBehaviour
             RocketCap = 7;
             FlameThrowerBulletsCap = 250;
             ElectricGunBulletsCap = 150;
-            DoubleBarrelBulletsCap = 12;
+            DoubleBarrelBulletsCap = 47;
             MiniGunBulletsCap = 450;
         }
         else if (Ammo == 3)

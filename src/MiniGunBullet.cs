@@ -57,9 +57,9 @@ public class MiniGunBullet : MonoBehaviour
         DesParticles.transform.parent = null;
         Blood.transform.parent = null;
 
-        // Hits tagged "Enemy" or "player" play the hurt sound instead of the impact particles. The
+        // Hits tagged "Enemy" or "Player" play the hurt sound instead of the impact particles. The
         // flags stop later collisions from replaying either effect.
-        if ((collision.collider.tag == "Enemy" || collision.collider.tag == "player") && particleEffectCheck2 == true)
+        if ((collision.collider.tag == "Enemy" || collision.collider.tag == "Player") && particleEffectCheck2 == true)
         {
             ParticleEffectCheck = false;
             Hurt.Play();

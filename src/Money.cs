@@ -98,6 +98,11 @@ public class Money : MonoBehaviour
                 Manager.Currency = Manager.Currency + 70;
             }
 
+            if (Difficulty == 11)
+            {
+                Manager.Currency = Manager.Currency + 75;
+            }
+
             if (Difficulty == 12)
             {
                 Manager.Currency = Manager.Currency + 75;

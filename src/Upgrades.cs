@@ -175,7 +175,7 @@ public class Upgrades : MonoBehaviour
     /// </summary>
     public void DoubleMutlishotButton()
     {
-        if (TempMultiShot != 1)
+        if (TempMultiShot < 1)
         {
             TempMultiShot += 1;
             Cost += 2500;
@@ -544,15 +544,16 @@ public class Upgrades : MonoBehaviour
     }
 
     //this is to can onlt press buttons in the shop and also for values to stay the same and not vary
+    // Pending levels drop to 0, and Update lifts them to the owned levels of the weapon shown next.
     public void CloseTab()
     {
         if (Manager.Weapons == 0)//chain gun
         {
             Manager.UpgradePannel = false;
 
-            TempDamage = ChainPermDamage;
-            TempFireRate = ChainPermFireRate;
-            TempMultiShot = ChainPermMultiShot;
+            TempDamage = 0;
+            TempFireRate = 0;
+            TempMultiShot = 0;
             Cost = 0;
 
             Manager.playBleep();
@@ -563,8 +564,8 @@ public class Upgrades : MonoBehaviour
             Manager.UpgradePannel = false;
 
             // TempMultiShot is left as it was, because this weapon has no multi-shot level.
-            TempDamage = FlamePermDamage;
-            TempFireRate = FlamePermFireRate;
+            TempDamage = 0;
+            TempFireRate = 0;
             Cost = 0;
 
             Manager.playBleep();
@@ -574,9 +575,9 @@ public class Upgrades : MonoBehaviour
         {
             Manager.UpgradePannel = false;
 
-            TempDamage = RocketPermDamage;
-            TempFireRate = RocketPermFireRate;
-            TempMultiShot = RocketPermMultiShot;
+            TempDamage = 0;
+            TempFireRate = 0;
+            TempMultiShot = 0;
             Cost = 0;
 
             Manager.playBleep();
@@ -586,8 +587,8 @@ public class Upgrades : MonoBehaviour
         {
             Manager.UpgradePannel = false;
 
-            TempDamage = TeslaPermDamage;
-            TempFireRate = TeslaPermFireRate;
+            TempDamage = 0;
+            TempFireRate = 0;
             Cost = 0;
 
             Manager.playBleep();
@@ -597,9 +598,9 @@ public class Upgrades : MonoBehaviour
         {
             Manager.UpgradePannel = false;
 
-            TempDamage = DoublePermDamage;
-            TempFireRate = DoublePermFireRate;
-            TempMultiShot = DoublePermMultiShot;
+            TempDamage = 0;
+            TempFireRate = 0;
+            TempMultiShot = 0;
             Cost = 0;
 
             Manager.playBleep();
@@ -609,9 +610,9 @@ public class Upgrades : MonoBehaviour
         {
             Manager.UpgradePannel = false;
 
-            TempDamage = MiniPermDamage;
-            TempFireRate = MiniPermFireRate;
-            TempMultiShot = MiniPermMultiShot;
+            TempDamage = 0;
+            TempFireRate = 0;
+            TempMultiShot = 0;
             Cost = 0;
 
             Manager.playBleep();

@@ -138,7 +138,7 @@ public class WeaponTests : Game
         Assert.Equal((1000, 12, 100, 1000), (guns.ChainGunBullets, guns.RocketLauncherBullets, guns.DoubleBarrelBullets, guns.MiniGunBullets));
         guns = Armed(("Slot1", 1), ("AmmoValue", 2));
         Assert.Equal("450 / 450", guns.Bullets.text);
-        Assert.Equal(12, guns.DoubleBarrelBullets);
+        Assert.Equal(47, guns.DoubleBarrelBullets);
     }
 
     [Fact]
@@ -216,6 +216,7 @@ public class WeaponTests : Game
     [Theory]
     [InlineData(1, 20)]
     [InlineData(8, 55)]
+    [InlineData(11, 75)]
     public void CashPickupPaysTheDifficultysAmountOnce(int difficulty, int amount)
     {
         Armed(("Difficulty", difficulty), ("ExtraCash", 100));
