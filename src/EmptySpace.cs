@@ -183,6 +183,7 @@ public class EmptySpace : MonoBehaviour
             if (Random.Range(0, 100) > 90 && SpawnedTemplate == false && LevelGenerator.AlreadySpawnedBossRoom == false)
             {
                 Instantiate(Template, gameObject.transform).tag = "ExtraRooms";
+                SpawnedTemplate = true;
                 LevelGenerator.RoomCounter++;
             }    
         }

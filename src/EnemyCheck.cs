@@ -15,8 +15,8 @@ public class EnemyCheck : MonoBehaviour
 
     private void Start()
     {
-        // Holds at most 30 entries. There is no duplicate check, so an enemy that enters again
-        // takes another slot.
+        // Holds at most 30 entries; later entries are not recorded. There is no duplicate check,
+        // so an enemy that enters again takes another slot.
         Enemies = new GameObject[30];
 
         CurrentPos = transform.position.y;
@@ -38,7 +38,7 @@ public class EnemyCheck : MonoBehaviour
     private void OnTriggerEnter(Collider other)
     {
         
-        if (other.tag == "Enemy")
+        if (other.tag == "Enemy" && i < Enemies.Length)
         {
             Enemies[i] = other.gameObject;
             i = i + 1;

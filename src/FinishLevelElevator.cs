@@ -57,11 +57,11 @@ public class FinishLevelElevator : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The elevator rises 0.02 units per frame until y reaches 3, so the speed depends on frame
-        // rate. A new VictoryScreen coroutine starts on every rising frame.
+        // The elevator rises 1.2 units per second until y reaches 3. A new VictoryScreen coroutine
+        // starts on every rising frame.
         if(Elevator.transform.position.y < 3 && MoveElevator == true)
         {
-            Elevator.transform.position += new Vector3(0, 0.02f, 0);
+            Elevator.transform.position += new Vector3(0, 1.2f * Time.deltaTime, 0);
             Fade = true;
             StartCoroutine(VictoryScreen());
         }

@@ -911,6 +911,7 @@ public class StageManager : MonoBehaviour
         }
         else if (gameObject.tag == "ElevatorRoom")
         {
+            ElevatorBuildStop = true;
             Instantiate(Elevator, ElevatorSpawn);
         }
         // Timings from start are a sleep pass at 1.5 s and blockade passes at 15, 30, 60 and 75 s.
@@ -1283,7 +1284,8 @@ public class StageManager : MonoBehaviour
                 }
             }
         }
-        // ElevatorBuildStop limits this Update path to one elevator instance per room.
+        // ElevatorBuildStop limits this Update path to one elevator instance per room, and keeps it
+        // from adding a second one where Start built it.
         if (gameObject.tag == "ElevatorRoom" && ElevatorBuildStop == false)
         {
             ElevatorBuildStop = true;

@@ -111,6 +111,16 @@ public class RoomTests : Game
         Assert.All(GameObject.FindGameObjectsWithTag("ExtraRooms"), r => Assert.NotNull(r.transform.parent.GetComponent<EmptySpace>()));
     }
 
+    [Fact]
+    public void ASocketSpawnsOneRoomAtMost()
+    {
+        Level(("Difficulty", 11));
+        var socket = All<EmptySpace>().First(e => e.transform.parent.name == "StartRoom");
+        Commands.Touch(socket.gameObject, Commands.Find("TemplateChecker"));
+        Commands.Wait(25f);
+        Assert.Single(GameObject.FindGameObjectsWithTag("ExtraRooms"), r => r.transform.parent == socket.transform);
+    }
+
     /// <summary>Extra rooms, then 30 s in the boss trigger of the farthest one, and the boss room its socket spawns.</summary>
     static StageManager BossRoom(int difficulty)
     {
@@ -157,7 +167,7 @@ public class RoomTests : Game
         Engine.Frame(Commands.Step);
         var elevatorRoom = GameObject.FindGameObjectWithTag("ElevatorRoom");
         Assert.NotNull(elevatorRoom);
-        Assert.Contains(All<FinishLevelElevator>(), e => e.transform.IsChildOf(elevatorRoom.transform));
+        Assert.Single(All<FinishLevelElevator>(), e => e.transform.IsChildOf(elevatorRoom.transform));
     }
 
     [Fact]
