@@ -49,8 +49,10 @@ public class EnemyBuilder : MonoBehaviour
 
     public ParticleSystem BurnEffect;
     private bool Burn;
+    private bool BurnStopStarted;
     public ParticleSystem ElectricEffect;
     private bool Electrify;
+    private bool ElectrifyStopStarted;
 
     public AudioSource Hurt;
 
@@ -153,12 +155,16 @@ public class EnemyBuilder : MonoBehaviour
                 StartCoroutine(DestroyObject());
             }
 
-            // Same burn timing as the sentry: 8 s duration, one tick every 0.5 s, with BurnStop
-            // started every frame.
+            // Same burn timing as the sentry: 8 s duration, one tick every 0.5 s, with one BurnStop
+            // per burn.
             if (Burn)
             {
                 BurnEffect.Play();
-                StartCoroutine(BurnStop());
+                if (BurnStopStarted == false)
+                {
+                    BurnStopStarted = true;
+                    StartCoroutine(BurnStop());
+                }
                 if (BurnDoDamage)
                 {
                     BurnDoDamage = false;
@@ -174,7 +180,11 @@ public class EnemyBuilder : MonoBehaviour
             if (Electrify)
             {
                 ElectricEffect.Play();
-                StartCoroutine(ElectrifyStop());
+                if (ElectrifyStopStarted == false)
+                {
+                    ElectrifyStopStarted = true;
+                    StartCoroutine(ElectrifyStop());
+                }
                 if (ElectricityDoDamage == true)
                 {
                     ElectricityDoDamage = false;
@@ -207,12 +217,12 @@ public class EnemyBuilder : MonoBehaviour
         // Rolls 0 to 100 inclusive, the same as the sentry.
         var random = UnityEngine.Random.Range(0, 101);
 
-        if (random > 20)
+        if (random > 40)
         {
             var temp = Instantiate(Cash, gameObject.transform);
             temp.transform.parent = null;
         }
-        else if (random > 40)
+        else if (random > 20)
         {
             var temp = Instantiate(Ammo, gameObject.transform);
             temp.transform.position = new Vector3(temp.transform.position.x, 1.5f, temp.transform.position.z);
@@ -257,6 +267,7 @@ public class EnemyBuilder : MonoBehaviour
     {
         yield return new WaitForSeconds(10);
         Electrify = false;
+        ElectrifyStopStarted = false;
 
     }
     /// <summary>
@@ -292,6 +303,7 @@ public class EnemyBuilder : MonoBehaviour
     {
         yield return new WaitForSeconds(8);
         Burn = false;
+        BurnStopStarted = false;
 
     }
 

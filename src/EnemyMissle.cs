@@ -35,9 +35,11 @@ public class EnemyMissle : MonoBehaviour
     bool BurnDoDamage = true;
     public ParticleSystem BurnEffect;
     bool Burn;
+    bool BurnStopStarted;
     bool ElectricityDoDamage = true;
     public ParticleSystem ElectricEffect;
     bool Electrify;
+    bool ElectrifyStopStarted;
     public AudioSource Hurt;
     public ParticleSystem BloodSplatter;
     public AudioSource BloodSplatterAudio;
@@ -149,12 +151,16 @@ public class EnemyMissle : MonoBehaviour
                 StartCoroutine(DestroyDelay());
             }
 
-            // Each frame spent burning starts another BurnStop. The first one to finish clears
-            // Burn eight seconds after the burn began, so hits during a burn do not extend it.
+            // One BurnStop runs per burn. It clears Burn eight seconds after the burn began, so
+            // hits during a burn do not extend it.
             if (Burn == true)
             {
                 BurnEffect.Play();
-                StartCoroutine(BurnStop()); //stops the burn effect
+                if (BurnStopStarted == false)
+                {
+                    BurnStopStarted = true;
+                    StartCoroutine(BurnStop()); //stops the burn effect
+                }
                 // BurnDoDamage lets only one 0.5 second tick wait at a time, so burn damage lands
                 // at most twice per second.
                 if (BurnDoDamage == true)
@@ -172,7 +178,11 @@ public class EnemyMissle : MonoBehaviour
             if (Electrify == true)
             {
                 ElectricEffect.Play();
-                StartCoroutine(ElectrifyStop()); //stops the electric effect
+                if (ElectrifyStopStarted == false)
+                {
+                    ElectrifyStopStarted = true;
+                    StartCoroutine(ElectrifyStop()); //stops the electric effect
+                }
                 if (ElectricityDoDamage == true)
                 {
                     ElectricityDoDamage = false;
@@ -488,6 +498,7 @@ public class EnemyMissle : MonoBehaviour
     {
         yield return new WaitForSeconds(10);
         Electrify = false;
+        ElectrifyStopStarted = false;
     }
     /// <summary>
     /// Called when the enemy's stage begins. Until then, updates and hits are ignored.
@@ -556,6 +567,7 @@ public class EnemyMissle : MonoBehaviour
     {
         yield return new WaitForSeconds(8);
         Burn = false;
+        BurnStopStarted = false;
     }
 
     /// <summary>

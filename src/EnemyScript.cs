@@ -42,8 +42,10 @@ public class EnemyScript : MonoBehaviour
     bool DestroyObj;
     public ParticleSystem BurnEffect;
     bool Burn;
+    bool BurnStopStarted;
     public ParticleSystem ElectricEffect;
     bool Electrify;
+    bool ElectrifyStopStarted;
     public int Difficulty;
     public AudioSource Hurt;
     bool BurnDoDamage = true;
@@ -165,7 +167,11 @@ public class EnemyScript : MonoBehaviour
             if (Burn == true)
             {
                 BurnEffect.Play();
-                StartCoroutine(BurnStop()); //stops the burn effect
+                if (BurnStopStarted == false)
+                {
+                    BurnStopStarted = true;
+                    StartCoroutine(BurnStop()); //stops the burn effect
+                }
                 if (BurnDoDamage == true)
                 {
                     BurnDoDamage = false;
@@ -181,7 +187,11 @@ public class EnemyScript : MonoBehaviour
             if (Electrify == true)
             {
                 ElectricEffect.Play();
-                StartCoroutine(ElectrifyStop()); //stops the electric effect
+                if (ElectrifyStopStarted == false)
+                {
+                    ElectrifyStopStarted = true;
+                    StartCoroutine(ElectrifyStop()); //stops the electric effect
+                }
                 if (ElectricityDoDamage == true)
                 {
                     ElectricityDoDamage = false;
@@ -474,6 +484,7 @@ public class EnemyScript : MonoBehaviour
     {
         yield return new WaitForSeconds(10);
         Electrify = false;
+        ElectrifyStopStarted = false;
     }
 
     /// <summary>
@@ -566,6 +577,7 @@ public class EnemyScript : MonoBehaviour
     {
         yield return new WaitForSeconds(8);
         Burn = false;
+        BurnStopStarted = false;
     }
 
 }

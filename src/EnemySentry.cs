@@ -34,8 +34,10 @@ public class EnemySentry : MonoBehaviour
 
     public ParticleSystem BurnEffect;
     private bool Burn;
+    private bool BurnStopStarted;
     public ParticleSystem ElectricEffect;
     private bool Electrify;
+    private bool ElectrifyStopStarted;
 
     public AudioSource Hurt;
 
@@ -161,13 +163,16 @@ public class EnemySentry : MonoBehaviour
             gameObject.transform.rotation = Quaternion.Slerp(gameObject.transform.rotation, toRotation, Mathf.Clamp01(Speed * Time.maximumDeltaTime));
         }
 
-        // While Burn is set, a new BurnStop coroutine starts every frame. Burn ends 8 s after the
-        // first frame it was set, because the oldest BurnStop finishes first. BurnDoDamage limits
-        // ticks to one per 0.5 s.
+        // One BurnStop runs per burn, so Burn ends 8 s after the first frame it was set.
+        // BurnDoDamage limits ticks to one per 0.5 s.
         if (Burn)
         {
             BurnEffect.Play();
-            StartCoroutine(BurnStop());
+            if (BurnStopStarted == false)
+            {
+                BurnStopStarted = true;
+                StartCoroutine(BurnStop());
+            }
             if (BurnDoDamage)
             {
                 BurnDoDamage = false;
@@ -185,7 +190,11 @@ public class EnemySentry : MonoBehaviour
         if (Electrify)
         {
             ElectricEffect.Play();
-            StartCoroutine(ElectrifyStop());
+            if (ElectrifyStopStarted == false)
+            {
+                ElectrifyStopStarted = true;
+                StartCoroutine(ElectrifyStop());
+            }
             if (ElectricityDoDamage == true)
             {
                 ElectricityDoDamage = false;
@@ -214,12 +223,12 @@ public class EnemySentry : MonoBehaviour
         // Random.Range with int arguments excludes the maximum, so this gives 0 to 100 inclusive.
         var random = Random.Range(0, 101);
 
-        if (random > 20)
+        if (random > 40)
         {
             var temp = Instantiate(Cash, gameObject.transform);
             temp.transform.parent = null;
         }
-        else if (random > 40)
+        else if (random > 20)
         {
             var temp = Instantiate(Ammo, gameObject.transform);
             temp.transform.position = new Vector3(temp.transform.position.x, 1.5f, temp.transform.position.z);
@@ -267,6 +276,7 @@ public class EnemySentry : MonoBehaviour
     {
         yield return new WaitForSeconds(10);
         Electrify = false;
+        ElectrifyStopStarted = false;
 
     }
     /// <summary>
@@ -302,6 +312,7 @@ public class EnemySentry : MonoBehaviour
     {
         yield return new WaitForSeconds(8);
         Burn = false;
+        BurnStopStarted = false;
 
     }
 

@@ -41,9 +41,11 @@ public class EyeEnemy : MonoBehaviour
     Transform SpawnPos;
     public ParticleSystem BurnEffect;
     private bool Burn = false;
+    private bool BurnStopStarted;
     bool BurnDoDamage = true;
     public ParticleSystem ElectricEffect;
     private bool Electrify = false;
+    private bool ElectrifyStopStarted;
     bool ElectricityDoDamage = true;
     public AudioSource Hurt;
     private BulletSpawner GunsManager;
@@ -133,13 +135,16 @@ public class EyeEnemy : MonoBehaviour
                 LaserAudio.Stop();
             }
 
-            // Each frame that Burn is set starts another BurnStop coroutine. Burn clears 8 seconds
-            // after the first one finishes. BurnDoDamage limits the ticks to one every 0.5
-            // seconds.
+            // One BurnStop runs per burn and clears Burn 8 seconds after it began. BurnDoDamage
+            // limits the ticks to one every 0.5 seconds.
             if(Burn == true)
             {
                 BurnEffect.Play();
-                StartCoroutine(BurnStop());
+                if (BurnStopStarted == false)
+                {
+                    BurnStopStarted = true;
+                    StartCoroutine(BurnStop());
+                }
                 if(BurnDoDamage == true)
                 {
                     BurnDoDamage = false;
@@ -152,11 +157,15 @@ public class EyeEnemy : MonoBehaviour
             }
 
             // This follows the same pattern as Burn: effect shown while Electrify is set, cleared
-            // 10 seconds after the first ElectrifyStop, with ticks spaced by ElectricityDoDamage.
+            // 10 seconds after it began, with ticks spaced by ElectricityDoDamage.
             if(Electrify == true)
             {
                 ElectricEffect.Play();
-                StartCoroutine(ElectrifyStop());
+                if (ElectrifyStopStarted == false)
+                {
+                    ElectrifyStopStarted = true;
+                    StartCoroutine(ElectrifyStop());
+                }
                 if (ElectricityDoDamage == true)
                 {
                     ElectricityDoDamage = false;
@@ -505,6 +514,7 @@ public class EyeEnemy : MonoBehaviour
     {
         yield return new WaitForSeconds(10f);
         Electrify = false;
+        ElectrifyStopStarted = false;
     }
 
     /// <summary>
@@ -527,10 +537,10 @@ public class EyeEnemy : MonoBehaviour
 
     void SpawnPickUps()
     {
-        // Random.Range with ints excludes the maximum, so RNG falls in 0 to 100. Values 51 to 100
-        // drop Cash, which is 50 out of 101 outcomes.
+        // Random.Range with ints excludes the maximum, so RNG falls in 0 to 100. Values 71 to 100
+        // drop Cash and 51 to 70 drop Ammo.
         int RNG = Random.Range(0, 101);
-        if(RNG > 50)
+        if(RNG > 70)
         {
             // The pickup spawns as a child so it starts at the eye's position. It is then detached
             // so it survives Destroy(gameObject).
@@ -539,7 +549,7 @@ public class EyeEnemy : MonoBehaviour
         }
         else
         {
-            if (RNG > 70)
+            if (RNG > 50)
             {
                 var gos = Instantiate(Ammo, gameObject.transform);
                 gos.transform.position = new Vector3(gos.transform.position.x, 1.5f, gos.transform.position.z);
@@ -583,5 +593,6 @@ public class EyeEnemy : MonoBehaviour
     {
         yield return new WaitForSeconds(8f);
         Burn = false;
+        BurnStopStarted = false;
     }
 }

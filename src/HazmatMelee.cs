@@ -31,9 +31,11 @@ public class HazmatMelee : MonoBehaviour
 
     public ParticleSystem BurnEffect;
     bool Burn;
+    bool BurnStopStarted;
 
     public ParticleSystem ElectricEffect;
     bool Electrify;
+    bool ElectrifyStopStarted;
 
     public AudioSource Hurt;
 
@@ -188,12 +190,16 @@ public class HazmatMelee : MonoBehaviour
 
             }
 
-            // BurnStop starts again on every burning frame. Burn is cleared 8 s after the earliest
-            // of those coroutines, not 8 s after the last flame hit.
+            // One BurnStop runs per burn. Burn is cleared 8 s after the burn began, not 8 s after
+            // the last flame hit.
             if (Burn == true)
             {
                 BurnEffect.Play();
-                StartCoroutine(BurnStop());
+                if (BurnStopStarted == false)
+                {
+                    BurnStopStarted = true;
+                    StartCoroutine(BurnStop());
+                }
                 // BurnDoDamage limits burn ticks to one pending BurnDelay at a time, which gives
                 // roughly one tick every 0.5 s.
                 if (BurnDoDamage == true)
@@ -211,9 +217,13 @@ public class HazmatMelee : MonoBehaviour
             if (Electrify == true)
             {
                 ElectricEffect.Play();
-                // This uses the same per-frame restart pattern as burn, and Electrify clears 10 s
-                // after the first frame it was set.
-                StartCoroutine(ElectrifyStop());
+                // This uses the same single stop timer as burn, and Electrify clears 10 s after the
+                // first frame it was set.
+                if (ElectrifyStopStarted == false)
+                {
+                    ElectrifyStopStarted = true;
+                    StartCoroutine(ElectrifyStop());
+                }
                 if (ElectricityDoDamage == true)
                 {
                     ElectricityDoDamage = false;
@@ -303,6 +313,7 @@ public class HazmatMelee : MonoBehaviour
     {
         yield return new WaitForSeconds(10f);
         Electrify = false;
+        ElectrifyStopStarted = false;
     }
     /// <summary>
     /// One burn tick of 5, 7, 8 or 10 damage depending on the flame upgrade level.
@@ -339,6 +350,7 @@ public class HazmatMelee : MonoBehaviour
     {
         yield return new WaitForSeconds(8f);
         Burn = false;
+        BurnStopStarted = false;
     }
 
     /// <summary>

@@ -44,9 +44,11 @@ public class RobotEnemy : MonoBehaviour
     bool BurnDoDamage = true;
     public ParticleSystem BurnEffect;//used to play burn effect
     bool Burn;
+    bool BurnStopStarted;
 
     public ParticleSystem ElectricEffect;//used to play electric effect
     bool Electrify;
+    bool ElectrifyStopStarted;
     bool ElectricityDoDamage = true;
 
     public AudioSource Hurt;//used to play audio effect when hurt
@@ -61,8 +63,8 @@ public class RobotEnemy : MonoBehaviour
     BulletSpawner GunsManager;//handles gun damages
     /// <summary>
     /// Difficulty comes from PlayerPrefs, and GetInt returns 0 when the key is missing. With 0 or a
-    /// negative value none of the branches run, so HP keeps its field value of 30 and the slider
-    /// keeps its Inspector values. The slider must be assigned in the scene even though it is
+    /// negative value none of the branches run, so HP and Speed keep their field values of 30 and
+    /// 18, as at difficulty 4, and the slider keeps its Inspector values. The slider must be assigned in the scene even though it is
     /// hidden from the Inspector.
     /// </summary>
     void Start()
@@ -106,7 +108,7 @@ public class RobotEnemy : MonoBehaviour
             Speed = 18;
         }
     }
-    int Speed;
+    int Speed = 18;
     /// <summary>
     /// Nothing runs until ForStageManager has started the robot, including movement, attacks, death
     /// handling and debuff ticks.
@@ -174,7 +176,11 @@ public class RobotEnemy : MonoBehaviour
             if (Burn)
             {
                 BurnEffect.Play();
-                StartCoroutine(BurnStop());//times how long the burn effect stays on the enemy
+                if (!BurnStopStarted)
+                {
+                    BurnStopStarted = true;
+                    StartCoroutine(BurnStop());//times how long the burn effect stays on the enemy
+                }
                 if (BurnDoDamage)
                 {
                     // Only one tick is pending at a time. At 0.5 s per tick, an 8 s burn deals
@@ -191,7 +197,11 @@ public class RobotEnemy : MonoBehaviour
             if (Electrify)
             {
                 ElectricEffect.Play();
-                StartCoroutine(ElectrifyStop());//times how long the electrify effect stays on the enemy
+                if (!ElectrifyStopStarted)
+                {
+                    ElectrifyStopStarted = true;
+                    StartCoroutine(ElectrifyStop());//times how long the electrify effect stays on the enemy
+                }
                 if (ElectricityDoDamage)
                 {
                     // Same pattern as burn. Over 10 s there are about 20 ticks of 0.5 s, which is
@@ -471,6 +481,7 @@ public class RobotEnemy : MonoBehaviour
     {
         yield return new WaitForSeconds(10f);
         Electrify = false;
+        ElectrifyStopStarted = false;
     }
     //delay for start boolean to activate from stage manager
     IEnumerator StartDelay()
@@ -539,5 +550,6 @@ public class RobotEnemy : MonoBehaviour
     {
         yield return new WaitForSeconds(8f);
         Burn = false;
+        BurnStopStarted = false;
     }
 }

@@ -207,6 +207,13 @@ public class EnemyTests : Game
     [InlineData("SoldierBoss")]
     [InlineData("RobotBoss")]
     [InlineData("Pyro")]
+    [InlineData("Blaster")]
+    [InlineData("Missle")]
+    [InlineData("Sentry")]
+    [InlineData("Builder")]
+    [InlineData("Eye")]
+    [InlineData("HazmatM")]
+    [InlineData("Robot")]
     public void ABurnOrShockLitAfterTheLastOneEndedLastsItsFullTime(string enemy)
     {
         Level(("Difficulty", 1));
@@ -245,6 +252,40 @@ public class EnemyTests : Game
             return All<Rigidbody>().First(b => b.gameObject.GetComponent(shot) != null).velocity.magnitude;
         }
         Assert.Equal(Speed(1f / 30f), Speed(1f / 120f), 1);
+    }
+
+    [Theory]
+    [InlineData("Builder")]
+    [InlineData("Sentry")]
+    [InlineData("Eye")]
+    public void AFallenEnemyDropsCashOrAmmoByItsRoll(string enemy)
+    {
+        var drops = new System.Collections.Generic.List<(int cash, int ammo)>();
+        for (int seed = 1; seed <= 10; seed++)
+        {
+            Level(("Difficulty", 1));
+            Random.InitState(seed * 7919);
+            var e = Wake(enemy, new Vector3(0, 1, 200));
+            int cash = All<Money>().Length, ammo = All<AmmoPickUps>().Length;
+            Commands.Wait(0.3f);
+            var script = e.GetComponents<MonoBehaviour>()[0];
+            script.GetType().GetField("HP", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(script, 0);
+            Commands.Wait(2.5f);
+            Assert.True(e == null);
+            drops.Add((All<Money>().Length - cash, All<AmmoPickUps>().Length - ammo));
+        }
+        Assert.All(drops, d => Assert.True(d.cash + d.ammo <= 1));
+        Assert.Contains((1, 0), drops);
+        Assert.Contains((0, 1), drops);
+    }
+
+    [Fact]
+    public void ARobotChasesWithNoSavedDifficulty()
+    {
+        Level();
+        var robot = Wake("Robot", new Vector3(0, 1, 40));
+        Commands.Wait(1f);
+        Assert.True(robot.transform.position.z < 30f);
     }
 
     [Fact]
