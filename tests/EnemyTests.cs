@@ -240,10 +240,11 @@ public class EnemyTests : Game
     }
 
     [Theory]
-    [InlineData("SoldierBoss", typeof(DamageToPlayerBulletBoss))]
-    [InlineData("RobotBoss", typeof(DamageToPlayerBulletBoss))]
-    public void BossShotsFlyAsFastAtAnyFrameRate(string boss, Type shot)
+    [InlineData("SoldierBoss")]
+    [InlineData("RobotBoss")]
+    public void BossShotsFlyAsFastAtAnyFrameRate(string boss)
     {
+        var shot = typeof(DamageToPlayerBulletBoss);
         float Speed(float step)
         {
             Level(("Difficulty", 1));
