@@ -32,8 +32,8 @@ public class Bullet : MonoBehaviour
         // 299.
         randomx = Random.Range(-300, 300);
         randomy = Random.Range(-300, 300);
-        //design have spread so bullets add a little off accuracy
-        RB.AddForce(randomx, randomy, 0);
+        //design have spread so bullets add a little off accuracy, across the camera's aim
+        RB.AddForce(Target.transform.right * randomx + Target.transform.up * randomy);
         StartCoroutine(BulletDestroy());
     }
     int randomx;

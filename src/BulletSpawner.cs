@@ -170,6 +170,8 @@ public class BulletSpawner : MonoBehaviour
     /// releasing the button clears it again.
     /// </summary>
     bool MiniGunIsFiring;
+    // The wind-up of the press that is held; a release stops it.
+    Coroutine MiniGunWindUp;
 
 
 
@@ -966,8 +968,8 @@ public class BulletSpawner : MonoBehaviour
                     StartCoroutine(EnableShooting4());
                 }
 
-                // With the upgrade the coroutine spends the shells, two per pull, and may take the
-                // count below zero when only one is left.
+                // With the upgrade the coroutine spends the shells, two per pull, or one when only
+                // one is left.
                 if (Input.GetKey(KeyCode.Mouse0) && Shoot == true && DoubleBarrelBullets > 0 && PowerUps.DoubleBarrelMultiShot == 1)
                 {
                     Shoot = false;
@@ -984,15 +986,18 @@ public class BulletSpawner : MonoBehaviour
 
             if (WeaponChosen == 5)
             {
-                // Each held frame starts another DelayMiniGun coroutine; the flag checks inside it
-                // keep the wind-up sound from replaying.
+                // Each press starts one DelayMiniGun coroutine; the flag checks inside it keep the
+                // wind-up sound from replaying.
                 if (Input.GetKey(KeyCode.Mouse0))
                 {
                     if (Input.GetKey(KeyCode.Mouse0))
                     {
                         AnimMiniGun.SetBool("Fire", true);
 
-                        StartCoroutine(DelayMiniGun());
+                        if (MiniGunWindUp == null)
+                        {
+                            MiniGunWindUp = StartCoroutine(DelayMiniGun());
+                        }
                     }
                     
 
@@ -1028,8 +1033,13 @@ public class BulletSpawner : MonoBehaviour
                 }
                 else
                 {
-                    // Releasing the button resets wind-up, so the next press waits the full 0.4 s
-                    // again.
+                    // Releasing the button stops and resets wind-up, so the next press waits the
+                    // full 0.4 s again.
+                    if (MiniGunWindUp != null)
+                    {
+                        StopCoroutine(MiniGunWindUp);
+                        MiniGunWindUp = null;
+                    }
                     StartUpPlay = true;
                     MiniGunIsFiring = false;
 
@@ -1329,6 +1339,12 @@ public class BulletSpawner : MonoBehaviour
 
         yield return new WaitForSeconds(0.3f);
 
+        // The second barrel fires only while a shell is left.
+        if (DoubleBarrelBullets <= 0)
+        {
+            yield break;
+        }
+
         recoil.Fire();
 
         DoubleBarrelBullets -= 1;
@@ -1344,8 +1360,7 @@ public class BulletSpawner : MonoBehaviour
     }
 
     /// <summary>
-    /// StartUpPlay and MiniGunIsFiring keep the wind-up sound to one play per spin-up even though
-    /// Update starts this coroutine every held frame.
+    /// StartUpPlay and MiniGunIsFiring keep the wind-up sound to one play per spin-up.
     /// </summary>
     IEnumerator DelayMiniGun()
     {
@@ -1360,8 +1375,8 @@ public class BulletSpawner : MonoBehaviour
         MiniGunIsFiring = true;
 
 
-        // Setting this back true lets a later coroutine replay the sound only if MiniGunIsFiring
-        // has been cleared by a release.
+        // Setting this back true lets the next press replay the sound once a release has cleared
+        // MiniGunIsFiring.
         StartUpPlay = true;
     }
     

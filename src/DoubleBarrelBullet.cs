@@ -13,10 +13,10 @@ public class DoubleBarrelBullet : MonoBehaviour
     {
         Rb = gameObject.GetComponent<Rigidbody>();
         // Integer Random.Range gives spread from -1500 to 1499 sideways and -400 to 399
-        // vertically.
+        // vertically, across the pellet's aim.
         randomx = Random.Range(-1500, 1500);
         randomy = Random.Range(-400, 400);
-        Rb.AddForce(randomx, randomy, 0);
+        Rb.AddForce(transform.right * randomx + transform.up * randomy);
         // Detached so the pellet does not follow the gun after firing.
         gameObject.transform.parent = null;
         // The push is along negative forward, so the prefab's forward axis points back toward the

@@ -41,7 +41,8 @@ public class MiniGunBullet : MonoBehaviour
         randomx = Random.Range(-300, 300);
         randomy = Random.Range(-300, 300);
 
-        RB.AddForce(randomx, randomy, 0);
+        // The spread pushes across the camera's aim, sideways and up or down.
+        RB.AddForce(Target.transform.right * randomx + Target.transform.up * randomy);
 
         StartCoroutine(BulletDestroy());
     }

@@ -110,6 +110,7 @@ namespace UnityEngine
         }
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+        public void StopCoroutine(Coroutine routine) => routine.done = true;
     }
 
     public class WaitForSeconds
