@@ -17,6 +17,7 @@ public class FinishLevelElevator : MonoBehaviour
     public GameObject Elevator;
     private bool MoveElevator;
     private bool Fade;
+    private bool FadeStarted;
     public GameObject VictoryText;
     private Text Victory;
     public GameObject Border;
@@ -66,8 +67,10 @@ public class FinishLevelElevator : MonoBehaviour
             StartCoroutine(VictoryScreen());
         }
 
-        if(Fade == true)
+        // The crossfade starts once, so it runs as one 6-second fade.
+        if(Fade == true && FadeStarted == false)
         {
+            FadeStarted = true;
             FadeIn();
         }
 
