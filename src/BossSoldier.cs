@@ -163,11 +163,12 @@ public class BossSoldier : MonoBehaviour
 
             if (Running == false)
             {
-                // Zeroing x and z keeps the turn about the vertical axis. The blend step is Speed
-                // * Time.maximumDeltaTime clamped to 0..1, so it does not scale with frame time.
+                // Zeroing x and z keeps the turn about the vertical axis. The boss closes Speed / 3
+                // of the turn in a 60 fps frame, and the power of the frame time keeps that turn
+                // speed at any frame rate.
                 Quaternion rot = Quaternion.LookRotation(Player.transform.position - this.gameObject.transform.position);
                 rot.x = 0; rot.z = 0;
-                this.gameObject.transform.rotation = Quaternion.Slerp(this.gameObject.transform.rotation, rot, Mathf.Clamp01(Speed * Time.maximumDeltaTime));
+                this.gameObject.transform.rotation = Quaternion.Slerp(this.gameObject.transform.rotation, rot, 1 - Mathf.Pow(1 - Speed / 3f, Time.deltaTime * 60));
             }
 
             // Once HP is below zero the bar is hidden, the Destroy animation plays, and the object

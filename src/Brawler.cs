@@ -176,9 +176,10 @@ public class Brawler : MonoBehaviour
                     Anim.SetBool("Charge", false);
                     ChargeParticle.Stop();
                 }
-                // i caps this at two Charge calls per cooldown window. ChargeCooldown resets both
-                // charged and i after 3 s.
-                if (charged && i < 2)
+                // i caps this at two charges per cooldown window, and a charge starts only once
+                // the last one's flex and run are over. ChargeCooldown resets both charged and i
+                // after 3 s.
+                if (charged && i < 2 && !Anim.GetBool("Flex") && !Anim.GetBool("Charge"))
                 {
                     Charge();
                     i++;

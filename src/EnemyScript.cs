@@ -157,10 +157,9 @@ public class EnemyScript : MonoBehaviour
             Quaternion rotation = Quaternion.LookRotation(Player.transform.position - gameObject.transform.position);
             rotation.x = 0;
             rotation.z = 0;
-            // Time.maximumDeltaTime is a fixed project setting, not the frame's time. The fraction
-            // of the turn made each frame is the same at any frame rate. Clamp01 keeps it at or
-            // below a full turn.
-            gameObject.transform.rotation = Quaternion.Slerp(gameObject.transform.rotation, rotation, Mathf.Clamp01(Speed * Time.maximumDeltaTime));
+            // The enemy closes Speed / 3 of the turn in a 60 fps frame; the power of the frame
+            // time keeps that turn speed at any frame rate.
+            gameObject.transform.rotation = Quaternion.Slerp(gameObject.transform.rotation, rotation, 1 - Mathf.Pow(1 - Speed / 3f, Time.deltaTime * 60));
 
             // Burning ends eight seconds after it began, and re-hits do not extend it. Damage
             // lands at most once every 0.5 seconds.

@@ -157,10 +157,9 @@ public class EnemySentry : MonoBehaviour
             // so the turret does not tilt. The quaternion is not normalised afterwards.
             toRotation.x = 0;
             toRotation.z = 0;
-            // Speed * Time.maximumDeltaTime is a fixed per-frame blend, not scaled by frame time.
-            // For example, with Speed 1 and a maximumDeltaTime of 0.3333, each frame moves about a
-            // third of the way toward the player.
-            gameObject.transform.rotation = Quaternion.Slerp(gameObject.transform.rotation, toRotation, Mathf.Clamp01(Speed * Time.maximumDeltaTime));
+            // With Speed 1, each 60 fps frame moves a third of the way toward the player; the
+            // power of the frame time keeps that turn speed at any frame rate.
+            gameObject.transform.rotation = Quaternion.Slerp(gameObject.transform.rotation, toRotation, 1 - Mathf.Pow(1 - Speed / 3f, Time.deltaTime * 60));
         }
 
         // One BurnStop runs per burn, so Burn ends 8 s after the first frame it was set.

@@ -93,10 +93,9 @@ public class EyeEnemy : MonoBehaviour
             // Zeroing the x and z quaternion components before the Slerp drops most of the pitch
             // and roll. This keeps the parent turning about the vertical axis toward the player.
             LookDefault.x = 0; LookDefault.z = 0;
-            // The step uses Time.maximumDeltaTime, not the frame delta, so the per-frame turn
-            // fraction does not follow frame rate. With the Unity default of about 0.333, Speed 1
-            // gives about 0.33 per frame and Speed 0.25 about 0.08.
-            parent.transform.rotation = Quaternion.Slerp(parent.transform.rotation, LookDefault, Mathf.Clamp01(Speed * Time.maximumDeltaTime));
+            // At 60 fps, Speed 1 closes about 0.33 of the turn per frame and Speed 0.25 about
+            // 0.08; the power of the frame time keeps that turn speed at any frame rate.
+            parent.transform.rotation = Quaternion.Slerp(parent.transform.rotation, LookDefault, 1 - Mathf.Pow(1 - Speed / 3f, Time.deltaTime * 60));
 
             // While the beam is live, a damage object is spawned at most once every 0.2 seconds.
             // TriggerPlaying gates the spawns so they do not happen every frame.

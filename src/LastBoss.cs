@@ -116,9 +116,9 @@ public class LastBoss : MonoBehaviour
         rotation.x = 0;
         rotation.z = 0;
 
-        // The blend factor comes from Time.maximumDeltaTime, a fixed setting, rather than the
-        // frame time. The turn speed per frame therefore depends on frame rate.
-        gameObject.transform.rotation = Quaternion.Slerp(gameObject.transform.rotation, rotation, Mathf.Clamp01(Speed * Time.maximumDeltaTime));
+        // The boss closes Speed / 3 of the turn in a 60 fps frame; the power of the frame time
+        // keeps that turn speed at any frame rate.
+        gameObject.transform.rotation = Quaternion.Slerp(gameObject.transform.rotation, rotation, 1 - Mathf.Pow(1 - Speed / 3f, Time.deltaTime * 60));
 
         if (StopLooking == true)
         {

@@ -112,6 +112,7 @@ namespace UnityEngine
         public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
         public static float Clamp01(float v) => Clamp(v, 0f, 1f);
         public static float Sqrt(float v) => (float)Math.Sqrt(v);
+        public static float Pow(float f, float p) => (float)Math.Pow(f, p);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
         /// <summary>Smooth noise in 0..1, continuous in both inputs.</summary>
         public static float PerlinNoise(float x, float y)
