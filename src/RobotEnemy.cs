@@ -64,8 +64,8 @@ public class RobotEnemy : MonoBehaviour
     /// <summary>
     /// Difficulty comes from PlayerPrefs, and GetInt returns 0 when the key is missing. With 0 or a
     /// negative value none of the branches run, so HP and Speed keep their field values of 30 and
-    /// 18, as at difficulty 4, and the slider keeps its Inspector values. The slider must be assigned in the scene even though it is
-    /// hidden from the Inspector.
+    /// 18, as at difficulty 4, and the slider keeps its Inspector values. The slider must be
+    /// assigned in the scene even though it is hidden from the Inspector.
     /// </summary>
     void Start()
     {
