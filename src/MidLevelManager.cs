@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using System.Runtime.CompilerServices;
 
 public class MidLevelManager : MonoBehaviour
 {
@@ -1776,7 +1775,7 @@ public class MidLevelManager : MonoBehaviour
             Currency -= 100;
             Cash.Play();
         }
-        else if ((Weapons == 0 && !WeaponBought0))
+        else if (Weapons == 0 && !WeaponBought0)
         {
             Cancel.Play();
         }
@@ -1803,7 +1802,7 @@ public class MidLevelManager : MonoBehaviour
             Currency -= 500;
             Cash.Play();
         }
-        else if ((Weapons == 1 && !WeaponBought1))
+        else if (Weapons == 1 && !WeaponBought1)
         {
             Cancel.Play();
         }
@@ -1827,7 +1826,7 @@ public class MidLevelManager : MonoBehaviour
             Currency -= 1000;
             Cash.Play();
         }
-        else if ((Weapons == 2 && !WeaponBought2))
+        else if (Weapons == 2 && !WeaponBought2)
         {
             Cancel.Play();
         }
@@ -1851,7 +1850,7 @@ public class MidLevelManager : MonoBehaviour
             Currency -= 2500;
             Cash.Play();
         }
-        else if ((Weapons == 3 && !WeaponBought3))
+        else if (Weapons == 3 && !WeaponBought3)
         {
             Cancel.Play();
         }
@@ -1875,7 +1874,7 @@ public class MidLevelManager : MonoBehaviour
             Currency -= 5000;
             Cash.Play();
         }
-        else if ((Weapons == 4 && !WeaponBought4))
+        else if (Weapons == 4 && !WeaponBought4)
         {
             Cancel.Play();
         }
@@ -1899,7 +1898,7 @@ public class MidLevelManager : MonoBehaviour
             Currency -= 7000;
             Cash.Play();
         }
-        else if ((Weapons == 5 && !WeaponBought5))
+        else if (Weapons == 5 && !WeaponBought5)
         {
             Cancel.Play();
         }

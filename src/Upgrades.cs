@@ -627,7 +627,7 @@ public class Upgrades : MonoBehaviour
             if (Manager.Weapons == 0)
             {
                 if (Manager.Currency >= Cost
-                    && ((TempDamage != ChainPermDamage || TempFireRate != ChainPermFireRate || TempMultiShot != ChainPermMultiShot)))
+                    && (TempDamage != ChainPermDamage || TempFireRate != ChainPermFireRate || TempMultiShot != ChainPermMultiShot))
                 {
                     // Currency cannot drop below 0 here, since the check above requires Currency
                     // >= Cost.
@@ -643,7 +643,7 @@ public class Upgrades : MonoBehaviour
             }
 
             // These are separate ifs rather than else-ifs, but only the branch matching
-            // Manager.Weapons runs, because the check at 1121 does not change Weapons.
+            // Manager.Weapons runs, because the check above does not change Weapons.
             if (Manager.Weapons == 1)
             {
                 if (Manager.Currency >= Cost && (TempDamage != FlamePermDamage || TempFireRate != FlamePermFireRate))
