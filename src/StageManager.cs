@@ -1173,11 +1173,11 @@ public class StageManager : MonoBehaviour
                     if (StageEnemies.Enemies[i].transform.localScale.x == 2)
                     {
                         var Brawler = StageEnemies.Enemies[i].GetComponent<Brawler>();
-                        var agent2 = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
+                        var agent = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
 
                         // Agent and AI script are re-enabled together, reversing the sleep pass in
                         // EnemyCheckDelay.
-                        agent2.enabled = true;
+                        agent.enabled = true;
                         Brawler.enabled = true;
 
                         Brawler.Anim.SetBool("Start", true);
@@ -1187,9 +1187,9 @@ public class StageManager : MonoBehaviour
                     else if (StageEnemies.Enemies[i].transform.localScale.x == 0.6f)
                     {
                         var RobotEnemy = StageEnemies.Enemies[i].GetComponent<RobotEnemy>();
-                        var agent1 = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
+                        var agent = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
 
-                        agent1.enabled = true;
+                        agent.enabled = true;
                         RobotEnemy.enabled = true;
 
                         RobotEnemy.Anim.SetBool("Start", true);
@@ -1199,9 +1199,9 @@ public class StageManager : MonoBehaviour
                     else if (StageEnemies.Enemies[i].transform.localScale.x == 1.5f)
                     {
                         var Eye = StageEnemies.Enemies[i].GetComponent<EyeEnemy>();
-                        var agent5 = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
+                        var agent = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
 
-                        agent5.enabled = true;
+                        agent.enabled = true;
                         Eye.enabled = true;
 
                         Eye.ForStageManager();
@@ -1210,11 +1210,11 @@ public class StageManager : MonoBehaviour
                     else if (StageEnemies.Enemies[i].transform.localScale.x == 1)
                     {
                         var Chaser = StageEnemies.Enemies[i].GetComponent<EnemyScript>();
-                        var agent3 = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
+                        var agent = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
 
                         Chaser.enabled = true;
                         Chaser.ForStageManager();
-                        agent3.enabled = true;
+                        agent.enabled = true;
 
                     }
                     else if (StageEnemies.Enemies[i].transform.localScale.x == 1.99f)
@@ -1320,34 +1320,34 @@ public class StageManager : MonoBehaviour
                 if (StageEnemies.Enemies[i].transform.localScale.x == 2)
                 {
                     var Brawler = StageEnemies.Enemies[i].GetComponent<Brawler>();
-                    var agent2 = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
+                    var agent = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
 
                     Brawler.enabled = false;
-                    agent2.enabled = false;
+                    agent.enabled = false;
                 }
                 else if (StageEnemies.Enemies[i].transform.localScale.x == 0.6f)
                 {
                     var RobotEnemy = StageEnemies.Enemies[i].GetComponent<RobotEnemy>();
-                    var agent1 = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
+                    var agent = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
 
-                    agent1.enabled = false;
+                    agent.enabled = false;
                     RobotEnemy.enabled = false;
                 }
                 else if (StageEnemies.Enemies[i].transform.localScale.x == 1.5f)
                 {
                     var Eye = StageEnemies.Enemies[i].GetComponent<EyeEnemy>();
-                    var agent5 = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
+                    var agent = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
 
-                    agent5.enabled = false;
+                    agent.enabled = false;
                     Eye.enabled = false;
                 }
                 else if (StageEnemies.Enemies[i].transform.localScale.x == 1)
                 {
                     var Chaser = StageEnemies.Enemies[i].GetComponent<EnemyScript>();
-                    var agent3 = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
+                    var agent = StageEnemies.Enemies[i].GetComponent<UnityEngine.AI.NavMeshAgent>();
 
                     Chaser.enabled = false;
-                    agent3.enabled = false;
+                    agent.enabled = false;
                 }
                 else if (StageEnemies.Enemies[i].transform.localScale.x == 1.99f)
                 {

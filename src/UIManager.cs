@@ -32,7 +32,7 @@ public class UIManager : MonoBehaviour
     /// Guards against starting a second IncreaseSlider coroutine before the running one has
     /// finished.
     /// </summary>
-    bool ForNumerator = true;
+    bool CanIncreaseSlider = true;
 
     bool StopFade = false;
     int Alpha = 255;
@@ -42,9 +42,9 @@ public class UIManager : MonoBehaviour
     {
         // Each coroutine adds 1 after 0.1 s and then re-arms the flag, so the slider gains about
         // 10 per second and reaches 100 in roughly 10 s.
-        if (ForNumerator)
+        if (CanIncreaseSlider)
         {
-            ForNumerator = false;
+            CanIncreaseSlider = false;
             StartCoroutine(IncreaseSlider());
         }
 
@@ -103,7 +103,7 @@ public class UIManager : MonoBehaviour
     {
         yield return new WaitForSeconds(0.1f);
         slider.value += 1;
-        ForNumerator = true;
+        CanIncreaseSlider = true;
     }
 
     /// <summary>
