@@ -146,7 +146,7 @@ public class EmptySpace : MonoBehaviour
         else if (SpawnElevatorRoom == true && ElevatorRoomDone == false)
         {
             ElevatorRoomDone = true;
-            Instantiate(Template, gameObject.transform).tag = "ElevatorRoom"; ;
+            Instantiate(Template, gameObject.transform).tag = "ElevatorRoom";
         }
     }
     private void OnTriggerEnter(Collider other)

@@ -85,7 +85,8 @@ public class LevelGeneration : MonoBehaviour
     public GameObject BossRoom;
 
     /// <summary>
-    /// Only ever holds its initial value within the code shown here.
+    /// Raised by the first EmptySpace socket that spawns the boss room; from then on no socket
+    /// spawns another room.
     /// </summary>
     public bool AlreadySpawnedBossRoom = false;
     /// <summary>

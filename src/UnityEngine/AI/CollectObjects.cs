@@ -1,5 +1,3 @@
-using UnityEngine.AI;
-
 namespace UnityEngine.AI
 {
 	/// <summary>
