@@ -782,7 +782,7 @@ public class BulletSpawner : MonoBehaviour
                     }
                     else
                     {
-                        GameObject BulletClone = (GameObject)Instantiate(Bullet, BulletSpawn);
+                        Instantiate(Bullet, BulletSpawn);
                         Fire.Play();
                     }
                     
@@ -834,7 +834,7 @@ public class BulletSpawner : MonoBehaviour
                     }
                     else
                     {
-                        GameObject BulletClone = (GameObject)Instantiate(MissleBullet, RocketSpawn);
+                        Instantiate(MissleBullet, RocketSpawn);
                     }
 
                     AnimRocketLauncher.SetBool("Shoot", true);
@@ -880,7 +880,7 @@ public class BulletSpawner : MonoBehaviour
 
                     FlameThrowerBullets -= 1;
 
-                    GameObject BulletClone = (GameObject)Instantiate(FlameThrowerBullet, FlameTarget);
+                    Instantiate(FlameThrowerBullet, FlameTarget);
 
 
                     // PlaySound throttles the loop sound so it restarts at most every 0.6 s while
@@ -923,7 +923,7 @@ public class BulletSpawner : MonoBehaviour
 
                     ElectricGunBullets -= 1;
 
-                    GameObject BulletClone = (GameObject)Instantiate(ElectricityBullet, ElectricityTarget);
+                    Instantiate(ElectricityBullet, ElectricityTarget);
 
                     if (PlaySound3 == true)
                     {
@@ -958,12 +958,12 @@ public class BulletSpawner : MonoBehaviour
 
                     DoubleBarrelSound.Play();
 
-                    GameObject BulletClone = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
-                    GameObject BulletClone2 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
-                    GameObject BulletClone3 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
-                    GameObject BulletClone4 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
-                    GameObject BulletClone5 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
-                    GameObject BulletClone6 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
+                    Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
+                    Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
+                    Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
+                    Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
+                    Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
+                    Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
 
                     StartCoroutine(EnableShooting4());
                 }
@@ -1018,7 +1018,7 @@ public class BulletSpawner : MonoBehaviour
                         // through the burst coroutine, which adds a third round only at exactly 2.
                         if (PowerUps.MiniGunMultiShot == 0)
                         {
-                            GameObject BulletClone = (GameObject)Instantiate(MiniGunBullet, MiniGunTarget1);
+                            Instantiate(MiniGunBullet, MiniGunTarget1);
                         }
                         else if (PowerUps.MiniGunMultiShot >= 1)
                         {
@@ -1281,19 +1281,19 @@ public class BulletSpawner : MonoBehaviour
     /// </summary>
     IEnumerator ChainGunMultiShot()
     {
-        GameObject BulletClone = (GameObject)Instantiate(Bullet, BulletSpawn1);
+        Instantiate(Bullet, BulletSpawn1);
         Fire.Play();
 
         yield return new WaitForSeconds(0.075f);
 
-        GameObject BulletClone2 = (GameObject)Instantiate(Bullet, BulletSpawn2);
+        Instantiate(Bullet, BulletSpawn2);
         Fire.Play();
 
         yield return new WaitForSeconds(0.12f);
 
         if (PowerUps.ChainMultiShotSpawner >= 2)
         {
-            GameObject BulletClone3 = (GameObject)Instantiate(Bullet, BulletSpawn);
+            Instantiate(Bullet, BulletSpawn);
             Fire.Play();
         }
     }
@@ -1304,17 +1304,17 @@ public class BulletSpawner : MonoBehaviour
     /// </summary>
     IEnumerator RocketMultiShot()
     {
-        GameObject BulletClone = (GameObject)Instantiate(MissleBullet, RocketSpawn);
+        Instantiate(MissleBullet, RocketSpawn);
 
         yield return new WaitForSeconds(0.2f);
 
-        GameObject BulletClone2 = (GameObject)Instantiate(MissleBullet, RocketSpawn);
+        Instantiate(MissleBullet, RocketSpawn);
 
         yield return new WaitForSeconds(0.2f);
 
         if (PowerUps.RocketMultiShotSpawner >= 2)
         {
-            GameObject BulletClone3 = (GameObject)Instantiate(MissleBullet, RocketSpawn);
+            Instantiate(MissleBullet, RocketSpawn);
         }
     }
 
@@ -1330,12 +1330,12 @@ public class BulletSpawner : MonoBehaviour
 
         DoubleBarrelSound.Play();
 
-        GameObject BulletClone = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
-        GameObject BulletClone2 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
-        GameObject BulletClone3 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
-        GameObject BulletClone4 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
-        GameObject BulletClone5 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
-        GameObject BulletClone6 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
+        Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
+        Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
+        Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
+        Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
+        Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
+        Instantiate(DoubleBarrelBullet, DoubleBarrelTarget1);
 
         yield return new WaitForSeconds(0.3f);
 
@@ -1351,12 +1351,12 @@ public class BulletSpawner : MonoBehaviour
 
         DoubleBarrelSound.Play();
 
-        GameObject BulletClone0 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget2);
-        GameObject BulletClone02= (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget2);
-        GameObject BulletClone03 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget2);
-        GameObject BulletClone04 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget2);
-        GameObject BulletClone05 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget2);
-        GameObject BulletClone06 = (GameObject)Instantiate(DoubleBarrelBullet, DoubleBarrelTarget2);
+        Instantiate(DoubleBarrelBullet, DoubleBarrelTarget2);
+        Instantiate(DoubleBarrelBullet, DoubleBarrelTarget2);
+        Instantiate(DoubleBarrelBullet, DoubleBarrelTarget2);
+        Instantiate(DoubleBarrelBullet, DoubleBarrelTarget2);
+        Instantiate(DoubleBarrelBullet, DoubleBarrelTarget2);
+        Instantiate(DoubleBarrelBullet, DoubleBarrelTarget2);
     }
 
     /// <summary>
@@ -1387,17 +1387,17 @@ public class BulletSpawner : MonoBehaviour
     IEnumerator MiniGunMultiShot()
     {
         
-        GameObject BulletClone = (GameObject)Instantiate(MiniGunBullet, MiniGunTarget1);
+        Instantiate(MiniGunBullet, MiniGunTarget1);
 
         yield return new WaitForSeconds(0.15f);
 
-        GameObject BulletClone2 = (GameObject)Instantiate(MiniGunBullet, MiniGunTarget2);
+        Instantiate(MiniGunBullet, MiniGunTarget2);
 
         yield return new WaitForSeconds(0.15f);
 
         if (PowerUps.MiniGunMultiShot == 2)
         {
-            GameObject BulletClone3 = (GameObject)Instantiate(MiniGunBullet, MiniGunTarget3);
+            Instantiate(MiniGunBullet, MiniGunTarget3);
         }
     }
 
