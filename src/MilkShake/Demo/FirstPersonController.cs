@@ -60,22 +60,22 @@ namespace MilkShake.Demo
             // GetInt returns 0 for a missing key, so a fresh install gets 100 health; values
             // outside 0 to 6 leave the slider as set in the scene.
             HealthValue = PlayerPrefs.GetInt("HealthValue");
-            // The integer overload excludes the upper bound, so gg is 0 to 3 and each of the four
-            // tracks is equally likely.
-            int gg = Random.Range(0, 4);
-            if (gg == 0)
+            // The integer overload excludes the upper bound, so whichTrack is 0 to 3 and each of
+            // the four tracks is equally likely.
+            int whichTrack = Random.Range(0, 4);
+            if (whichTrack == 0)
             {
                 ChosenSoundTrack = SoundTrack1;
             }
-            if (gg == 1)
+            if (whichTrack == 1)
             {
                 ChosenSoundTrack = SoundTrack2;
             }
-            if (gg == 2)
+            if (whichTrack == 2)
             {
                 ChosenSoundTrack = SoundTrack3;
             }
-            if (gg == 3)
+            if (whichTrack == 3)
             {
                 ChosenSoundTrack = SoundTrack4;
             }
