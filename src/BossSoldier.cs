@@ -197,7 +197,7 @@ public class BossSoldier : MonoBehaviour
                 StartCoroutine(ParticleDelay());  
             }
 
-            // fire is cleared per shot and restored by damageIntakeDelay, giving one bullet every
+            // fire is cleared per shot and restored by FireDelay, giving one bullet every
             // 0.1 to 0.3 s.
             if (fire == true && StartBoss == true && Stomp == true && Running == false)
             {
@@ -213,7 +213,7 @@ public class BossSoldier : MonoBehaviour
                 // takes the 60 fps frame time, whatever the frame rate: 20 units give 2000.
                 BulletRB.AddForce(Target.transform.forward * (1f / 60f) * dis * 6000);
                 Fire.Play();
-                StartCoroutine(damageIntakeDelay());
+                StartCoroutine(FireDelay());
             }
 
             // Done gates volleys; MissleReset sets it again 2.5 s plus 3 to 5 s later, so a volley
@@ -574,7 +574,7 @@ public class BossSoldier : MonoBehaviour
         Electrify = false;
         ElectrifyStopStarted = false;
     }
-    IEnumerator damageIntakeDelay()
+    IEnumerator FireDelay()
     {
         // Float Random.Range includes both ends.
         Cooldown1 = Random.Range(0.1f, 0.3f);

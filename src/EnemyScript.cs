@@ -93,7 +93,7 @@ public class EnemyScript : MonoBehaviour
     {
         if (begin == true && DestroyObj == false)
         {
-            // fire comes back on after damageIntakeDelay's random wait, so a new bullet is made
+            // fire comes back on after FireDelay's random wait, so a new bullet is made
             // every 0.5 to 2 seconds.
             if (fire == true && begin == true) //enemy bullet stopper
             {
@@ -103,7 +103,7 @@ public class EnemyScript : MonoBehaviour
                 Fire.Play();
                 // The bullet is stored in the ring of recent bullets so they can be removed when
                 // the enemy dies.
-                StartCoroutine(damageIntakeDelay());
+                StartCoroutine(FireDelay());
                 BulletList[i] = BulletSpawned;
                 i++;
             }
@@ -489,7 +489,7 @@ public class EnemyScript : MonoBehaviour
     /// <summary>
     /// Random.Range with floats includes both ends, so the next shot waits 0.5 to 2 seconds.
     /// </summary>
-    IEnumerator damageIntakeDelay() //randomly sets the time between each bullet being created
+    IEnumerator FireDelay() //randomly sets the time between each bullet being created
     {
         Cooldown1 = Random.Range(0.5f, 2f);
         yield return new WaitForSeconds(Cooldown1);

@@ -116,7 +116,7 @@ public class EnemySentry : MonoBehaviour
 
         if (!Destroyed)
         {
-            // fire is cleared here and set again by damageIntakeDelay after a random wait. This
+            // fire is cleared here and set again by FireDelay after a random wait. This
             // gives one shot per interval, not one per frame.
             if (fire == true)
             {
@@ -128,7 +128,7 @@ public class EnemySentry : MonoBehaviour
                 BulletSpawned.transform.parent = null;
 
                 Fire.Play();
-                StartCoroutine(damageIntakeDelay());
+                StartCoroutine(FireDelay());
 
                 BulletList[i] = BulletSpawned;
                 i = i + 1;
@@ -606,7 +606,7 @@ public class EnemySentry : MonoBehaviour
     /// Re-arms firing after a random pause. Cooldown1 is public, so the last chosen pause shows in
     /// the inspector.
     /// </summary>
-    IEnumerator damageIntakeDelay()
+    IEnumerator FireDelay()
     {
         Cooldown1 = Random.Range(0.2f, 0.6f);
 

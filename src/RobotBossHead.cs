@@ -203,7 +203,7 @@ public class RobotBossHead : MonoBehaviour
                 StartCoroutine(SentryDelay2());
             }
 
-            // fire is cleared here and set again by damageIntakeDelay at the end of a burst, so
+            // fire is cleared here and set again by FireDelay at the end of a burst, so
             // bursts never overlap.
             if (fire == true && StartBoss == true && OpenFire == true && Defeated == false)
             {
@@ -419,7 +419,7 @@ public class RobotBossHead : MonoBehaviour
         SentryCooldown2 = true;
     }
 
-    IEnumerator damageIntakeDelay()
+    IEnumerator FireDelay()
     {
         // The float overload includes both ends, so this gap is 0.1 to 0.3 seconds. It is stored
         // in the public field, so the last value can be seen in the Inspector.
@@ -451,7 +451,7 @@ public class RobotBossHead : MonoBehaviour
         FireS.Play();
 
         // The burst ends here. fire is re-armed only after the random gap.
-        StartCoroutine(damageIntakeDelay());
+        StartCoroutine(FireDelay());
     }
 
     IEnumerator BulletsCooldown()
