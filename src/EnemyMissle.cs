@@ -54,8 +54,7 @@ public class EnemyMissle : MonoBehaviour
         // A huge stopping distance means the agent counts as arrived almost at once, so this enemy
         // stays put and only shoots.
         NavMesh.stoppingDistance = 1000000;
-        GameObject gameObject = GameObject.FindGameObjectWithTag("PowerUpsManager");
-        Manager = gameObject.GetComponent<PowerUpManager>();
+        Manager = GameObject.FindGameObjectWithTag("PowerUpsManager").GetComponent<PowerUpManager>();
         GunsManager = GameObject.FindGameObjectWithTag("GunsManager").GetComponent<BulletSpawner>();
         // A difficulty above 8 gives 300 HP. A difficulty from 0 to 8 gives 150. A negative value
         // keeps the field's default of 150 and leaves the slider as set in the Inspector.
@@ -517,20 +516,20 @@ public class EnemyMissle : MonoBehaviour
         {
             // Spawned as a child so it takes the enemy's position, then unparented so it stays
             // behind when the enemy is destroyed.
-            GameObject GameObject1 = Instantiate(Cash, this.gameObject.transform); // It Spawns a Cash Object && chance > 50 is 50% chance of spawning
+            GameObject CashDrop = Instantiate(Cash, this.gameObject.transform); // It Spawns a Cash Object && chance > 50 is 50% chance of spawning
 
-            GameObject1.transform.parent = null;
+            CashDrop.transform.parent = null;
 
 
         }
         if (chance > 70)
         {
-            GameObject GameObject1 = Instantiate(Ammo, this.gameObject.transform); // It Spawns a Ammo Object && chance > 70 is 30% chance of spawning
+            GameObject AmmoDrop = Instantiate(Ammo, this.gameObject.transform); // It Spawns a Ammo Object && chance > 70 is 30% chance of spawning
             // Ammo is lifted to a fixed height of 1.5. It also gets unit scale after unparenting,
             // so the enemy's scale does not carry over.
-            GameObject1.transform.position = new Vector3(GameObject1.transform.position.x, 1.5f, GameObject1.transform.position.z);
-            GameObject1.transform.parent = null;
-            GameObject1.transform.localScale = new Vector3(1, 1, 1);
+            AmmoDrop.transform.position = new Vector3(AmmoDrop.transform.position.x, 1.5f, AmmoDrop.transform.position.z);
+            AmmoDrop.transform.parent = null;
+            AmmoDrop.transform.localScale = new Vector3(1, 1, 1);
         }
 
     }

@@ -83,8 +83,7 @@ public class EnemyScript : MonoBehaviour
         // Ten slots are made, but the index wraps at 9, so only slots 0 to 8 are ever filled or
         // cleared.
         BulletList= new GameObject[10];
-        GameObject gameObject = GameObject.FindGameObjectWithTag("PowerUpsManager");
-        Manager = gameObject.GetComponent<PowerUpManager>();
+        Manager = GameObject.FindGameObjectWithTag("PowerUpsManager").GetComponent<PowerUpManager>();
         GunsManager = GameObject.FindGameObjectWithTag("GunsManager").GetComponent<BulletSpawner>();
     }
 
@@ -516,20 +515,20 @@ public class EnemyScript : MonoBehaviour
         int chance = Random.Range(0, 101); //chance for pickup spawns
         if (chance > 50)
         {
-            GameObject GameObject1 = Instantiate(Cash, this.gameObject.transform); // It Spawns a Cash Object && chance > 50 is 50% chance of spawning
+            GameObject CashDrop = Instantiate(Cash, this.gameObject.transform); // It Spawns a Cash Object && chance > 50 is 50% chance of spawning
 
-            GameObject1.transform.parent = null;
+            CashDrop.transform.parent = null;
 
 
         }
         if (chance > 70)
         {
-            GameObject GameObject1 = Instantiate(Ammo, this.gameObject.transform); // It Spawns a Ammo Object && chance > 70 is 30% chance of spawning
+            GameObject AmmoDrop = Instantiate(Ammo, this.gameObject.transform); // It Spawns a Ammo Object && chance > 70 is 30% chance of spawning
             // Ammo is placed at height 1.5 and given unit scale after unparenting, whatever the
             // enemy's own height and scale.
-            GameObject1.transform.position = new Vector3(GameObject1.transform.position.x, 1.5f, GameObject1.transform.position.z);
-            GameObject1.transform.parent = null;
-            GameObject1.transform.localScale = new Vector3(1, 1, 1);
+            AmmoDrop.transform.position = new Vector3(AmmoDrop.transform.position.x, 1.5f, AmmoDrop.transform.position.z);
+            AmmoDrop.transform.parent = null;
+            AmmoDrop.transform.localScale = new Vector3(1, 1, 1);
         }
 
     }

@@ -543,17 +543,17 @@ public class EyeEnemy : MonoBehaviour
         {
             // The pickup spawns as a child so it starts at the eye's position. It is then detached
             // so it survives Destroy(gameObject).
-            var gos1 = Instantiate(Cash, gameObject.transform);
-            gos1.transform.parent = null;
+            var CashDrop = Instantiate(Cash, gameObject.transform);
+            CashDrop.transform.parent = null;
         }
         else
         {
             if (RNG > 50)
             {
-                var gos = Instantiate(Ammo, gameObject.transform);
-                gos.transform.position = new Vector3(gos.transform.position.x, 1.5f, gos.transform.position.z);
-                gos.transform.parent = null;                
-                gos.transform.localScale = new Vector3(1, 1, 1);
+                var AmmoDrop = Instantiate(Ammo, gameObject.transform);
+                AmmoDrop.transform.position = new Vector3(AmmoDrop.transform.position.x, 1.5f, AmmoDrop.transform.position.z);
+                AmmoDrop.transform.parent = null;                
+                AmmoDrop.transform.localScale = new Vector3(1, 1, 1);
             }
         }
     }

@@ -268,10 +268,10 @@ public class HazmatMelee : MonoBehaviour
             // The pickup is created as a child so that it takes this enemy's position. Its height
             // is then fixed at 1.5, and it is unparented before this object is destroyed. Scale is
             // reset because detaching keeps the inherited world scale.
-            GameObject medKit = Instantiate(Ammo, gameObject.transform) as GameObject;
-            medKit.transform.position = new Vector3(medKit.transform.position.x, 1.5f, medKit.transform.position.z);
-            medKit.transform.parent = null;
-            medKit.transform.localScale = new Vector3(1f, 1f, 1f);
+            GameObject AmmoDrop = Instantiate(Ammo, gameObject.transform);
+            AmmoDrop.transform.position = new Vector3(AmmoDrop.transform.position.x, 1.5f, AmmoDrop.transform.position.z);
+            AmmoDrop.transform.parent = null;
+            AmmoDrop.transform.localScale = new Vector3(1f, 1f, 1f);
         }
         else
         {

@@ -673,10 +673,10 @@ public class LastBoss : MonoBehaviour
         }
         else if (Spawn <= 70)
         {
-            GameObject medKit = Instantiate(Ammo, gameObject.transform) as GameObject;
-            medKit.transform.position = new Vector3(medKit.transform.position.x, 1.5f, medKit.transform.position.z);
-            medKit.transform.parent = null;
-            medKit.transform.localScale = new Vector3(1f, 1f, 1f);
+            GameObject AmmoDrop = Instantiate(Ammo, gameObject.transform);
+            AmmoDrop.transform.position = new Vector3(AmmoDrop.transform.position.x, 1.5f, AmmoDrop.transform.position.z);
+            AmmoDrop.transform.parent = null;
+            AmmoDrop.transform.localScale = new Vector3(1f, 1f, 1f);
         }
         else
         {
