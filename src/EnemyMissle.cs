@@ -490,7 +490,7 @@ public class EnemyMissle : MonoBehaviour
             slider.value -= 22;
             HP -= 22;
         }
-        // Clearing the flag here lets Update schedule the next tick.
+        // Setting the flag again here lets Update schedule the next tick.
         ElectricityDoDamage = true;
     }
     IEnumerator ElectrifyStop() //Electric Gun Damage level System Stop (Delayed)

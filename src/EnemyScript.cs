@@ -450,8 +450,8 @@ public class EnemyScript : MonoBehaviour
 
     }
     /// <summary>
-    /// One electric tick. The levels deal 10, 13, 18 and 22 HP, and clearing the flag lets the next
-    /// tick be scheduled.
+    /// One electric tick. The levels deal 10, 13, 18 and 22 HP, and setting the flag again lets the
+    /// next tick be scheduled.
     /// </summary>
     IEnumerator ElectrifyDelay() //Electric Gun Damage level System (Delayed)
     {

@@ -61,7 +61,7 @@ public class EyeEnemy : MonoBehaviour
         // than 3 seconds later, Fire is already true and the laser starts on the first active
         // frame.
         StartCoroutine(Cooldown());
-        Target = new Vector3(TargetGameObject.position.x, TargetGameObject.position.y, TargetGameObject.position.z);
+        Target = TargetGameObject.position;
         GameObject Powerups = GameObject.FindGameObjectWithTag("PowerUpsManager");
         Manager = Powerups.GetComponent<PowerUpManager>();
         GunsManager = GameObject.FindGameObjectWithTag("GunsManager").GetComponent<BulletSpawner>();
