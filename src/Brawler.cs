@@ -230,7 +230,7 @@ public class Brawler : MonoBehaviour
                     BloodSplatterAudio.Play();
                     BloodSplatter.Play();
                 }
-                StartCoroutine(Destroy());
+                StartCoroutine(DestroyObject());
                 GroundBreak.Stop();
                 ChargeParticle.Stop();
             }
@@ -593,7 +593,7 @@ public class Brawler : MonoBehaviour
     /// The 3 s wait leaves time for the defeat animation before the pickup spawns and the boss is
     /// removed.
     /// </summary>
-    IEnumerator Destroy()
+    IEnumerator DestroyObject()
     {
         yield return new WaitForSeconds(3f);
 

@@ -232,7 +232,7 @@ public class LastBoss : MonoBehaviour
                     BloodSplatter.Play();
                 }
 
-                StartCoroutine(Destroy());
+                StartCoroutine(DestroyObject());
                 GroundBreak.Stop();
                 ChargeParticle.Stop();
             }
@@ -637,7 +637,7 @@ public class LastBoss : MonoBehaviour
         Electrify = false;
         ElectrifyStopStarted = false;
     }
-    IEnumerator Destroy()
+    IEnumerator DestroyObject()
     {
         yield return new WaitForSeconds(3f);
         SpawnPickUps();

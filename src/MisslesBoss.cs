@@ -33,8 +33,8 @@ public class MisslesBoss : MonoBehaviour
 
                 // The damage objects are parented to the missile, so they are destroyed with it
                 // after the delay.
-                GameObject DamagePlayer = Instantiate(DamageToPlayer, gameObject.transform);
-                GameObject DamageToPlayVar = Instantiate(DamageToPlayerCollider, gameObject.transform);
+                Instantiate(DamageToPlayer, gameObject.transform);
+                Instantiate(DamageToPlayerCollider, gameObject.transform);
 
                 StartCoroutine(DestroyDelay());
             }
