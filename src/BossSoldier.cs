@@ -102,14 +102,10 @@ public class BossSoldier : MonoBehaviour
         Player = GameObject.FindGameObjectWithTag("Player");
         NavMeshC = gameObject.GetComponent<NavMeshAgent>();
         Anim = gameObject.GetComponent<Animator>();
-        GameObject Manager1 = GameObject.FindGameObjectWithTag("PowerUpsManager");
-        Manager = Manager1.GetComponent<PowerUpManager>();
-        GameObject HealthBar11 = GameObject.FindGameObjectWithTag("SoldierHealthBar");
-        GameObject HealthBar22 = GameObject.FindGameObjectWithTag("SoldierHealthBarFill");
-        GameObject HealthText1 = GameObject.FindGameObjectWithTag("SoldierText");
-        HealthBar1 = HealthBar11.GetComponent<Image>();
-        HealthBar2 = HealthBar22.GetComponent<Image>();
-        HealthText = HealthText1.GetComponent<Text>();
+        Manager = GameObject.FindGameObjectWithTag("PowerUpsManager").GetComponent<PowerUpManager>();
+        HealthBar1 = GameObject.FindGameObjectWithTag("SoldierHealthBar").GetComponent<Image>();
+        HealthBar2 = GameObject.FindGameObjectWithTag("SoldierHealthBarFill").GetComponent<Image>();
+        HealthText = GameObject.FindGameObjectWithTag("SoldierText").GetComponent<Text>();
         HealthBar = GameObject.FindGameObjectWithTag("SoldierHealthBarSlider");
         GunsManager = GameObject.FindGameObjectWithTag("GunsManager").GetComponent<BulletSpawner>();
 

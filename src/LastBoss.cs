@@ -345,7 +345,7 @@ public class LastBoss : MonoBehaviour
         // The agent heads for where the player stands now. Update picks TempDes once more on the
         // next frame, which StopFloat then measures against.
         TempDes = player.transform.position;
-        NavMeshC.destination = (TempDes);
+        NavMeshC.destination = TempDes;
         ChargeDes = true;
         PickDes = true;
         Anim.SetBool("Fire", false);

@@ -133,10 +133,9 @@ public class RobotBossHead : MonoBehaviour
         Sentries = new GameObject[5];
         StartCoroutine(SentryDelay1());
         StartCoroutine(SentryDelay2());
-        GameObject Temp = GameObject.FindGameObjectWithTag("PowerUpsManager");
         // Start throws if any tagged object below is missing from the scene, since the lookups are
         // dereferenced without a null check.
-        Manager = Temp.GetComponent<PowerUpManager>();
+        Manager = GameObject.FindGameObjectWithTag("PowerUpsManager").GetComponent<PowerUpManager>();
         GunsManager = GameObject.FindGameObjectWithTag("GunsManager").GetComponent<BulletSpawner>();
         slider = GameObject.FindGameObjectWithTag("RobotBossHealthBarSlider").GetComponent<Slider>();
         HealthBarFill = GameObject.FindGameObjectWithTag("RobotBossHealthFill");
@@ -184,10 +183,8 @@ public class RobotBossHead : MonoBehaviour
             {
                 SentryCooldown1 = false;
                 // Spawned as children of the spawn points, so they move with the boss.
-                GameObject temporary1 = Instantiate(Sentry, Spawn1);
-                GameObject temporary2 = Instantiate(Sentry, Spawn2);
-                Sentries[1] = temporary1;
-                Sentries[2] = temporary2;
+                Sentries[1] = Instantiate(Sentry, Spawn1);
+                Sentries[2] = Instantiate(Sentry, Spawn2);
                 // The next delay starts only after a spawn. While either sentry of the pair is
                 // alive, SentryCooldown1 stays true and the pair is re-checked every frame.
                 StartCoroutine(SentryDelay1());
@@ -196,10 +193,8 @@ public class RobotBossHead : MonoBehaviour
             if (SentryCooldown2 == true && Sentries[3] == null && Sentries[4] == null && Defeated == false)
             {
                 SentryCooldown2 = false;
-                GameObject temporary3 = Instantiate(Sentry, Spawn3);
-                GameObject temporary4 = Instantiate(Sentry, Spawn4);
-                Sentries[3] = temporary3;
-                Sentries[4] = temporary4;
+                Sentries[3] = Instantiate(Sentry, Spawn3);
+                Sentries[4] = Instantiate(Sentry, Spawn4);
                 StartCoroutine(SentryDelay2());
             }
 
@@ -457,9 +452,9 @@ public class RobotBossHead : MonoBehaviour
     IEnumerator BulletsCooldown()
     {
         // Integer range, so 4 to 7 seconds of firing.
-        int Temporary = UnityEngine.Random.Range(4, 8);
+        int FiringTime = UnityEngine.Random.Range(4, 8);
 
-        yield return new WaitForSeconds(Temporary);
+        yield return new WaitForSeconds(FiringTime);
         OpenFire = false;
         Check = true;
     }
@@ -467,9 +462,9 @@ public class RobotBossHead : MonoBehaviour
     IEnumerator BulletCooldown1()
     {
         // Integer range, so 6 to 13 seconds of pause.
-        int Temporary = UnityEngine.Random.Range(6, 14);
+        int PauseTime = UnityEngine.Random.Range(6, 14);
 
-        yield return new WaitForSeconds(Temporary);
+        yield return new WaitForSeconds(PauseTime);
         OpenFire = true;
         Check1 = true;
     }
